@@ -1,0 +1,148 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace PriroTor.Utils
+{
+    /// <summary>  
+    /// Generates a random filename.  
+    /// </summary>  
+    /// <remarks>  
+    /// The sequence of characters in the filename are random.  
+    /// </remarks>  
+    public class RandomFileName
+    {
+        #region 变量
+        private static Random rand;
+        private static string verbs;
+        private static string nouns;
+        private static string digits;
+        private static string zimu;
+        #endregion
+
+        /// <summary>  
+        /// Initializes the character sets.  
+        /// </summary>  
+        static RandomFileName()
+        {
+            //初始化随机种子
+            rand = new Random();
+            //初始化所有数字
+            digits = "0123456789";
+            //初始化所有字母
+            verbs = "abcdefghijklmnopqrstuvwxyz";
+            //大写字母
+            nouns = "ABCDEFGHIJKLMNOPQRSTUVWXYZ";
+            //常用汉字
+            zimu = "我的中国对不起谢谢你好米饭";
+        }
+
+        private RandomFileName()
+        {
+        }
+
+        /// <summary>  
+        /// 随机小写字母
+        /// </summary>  
+        /// <returns></returns>  
+        static char Letter()
+        {
+            return verbs[rand.Next(0, 25)];
+        }
+        static char Letter2()
+        {
+            return nouns[rand.Next(0, 25)];
+        }
+        static char Number()
+        {
+            return digits[rand.Next(0, 9)];
+        }
+        static char Ziku()
+        {
+            return zimu[rand.Next(0, zimu.Length - 1)];
+        }
+        static char Zimu(string defined)
+        {
+            return defined[rand.Next(0, defined.Length)];
+        }
+        /// <summary>
+        /// 获取最小值和最大值之间的随机长度，最小值为0或两值相等时返回最大值
+        /// </summary>
+        /// <param name="minimum">最小值</param>
+        /// <param name="maximum">最大值</param>
+        /// <returns>随机长度</returns>
+        private static int RandomLength(int minimum, int maximum)
+        {
+            if (minimum == 0 || minimum == maximum)
+            {
+                return maximum;
+            }
+            return rand.Next(minimum, maximum);
+        }
+        /// <summary>
+        /// 按复选框获取随机文件名
+        /// </summary>
+        /// <param name="lowerCase">小写选中</param>
+        /// <param name="upperCase">大写选中</param>
+        /// <param name="number">数字选中</param>
+        /// <param name="chinese">中文选中</param>
+        /// <param name="custom">自定义选中</param>
+        /// <param name="defined">自定义文本框</param>
+        /// <returns>返回随机生成的名字</returns>
+        public static string Random(int minimum, int maximum, bool lowerCase,bool upperCase,bool number,bool chinese,bool custom,string defined)
+        {
+            //初始化一个空字符串，用于装载要输出的字符串
+            string filename = "";
+            //首先需要截取设置的最大值和最小值间的随机数
+            int rnd_num = RandomLength(minimum, maximum);
+            //初始化轮次，用于判断要截取的字符串的个数
+            for (int i = 0; i < rnd_num; i++)
+            {
+                filename += KssBetweenRandom(lowerCase, upperCase, number, chinese, custom, defined);
+            }
+            return filename;
+        }
+        /// <summary>
+        /// 从选中的字符集中随机获取一个字符
+        /// </summary>
+        /// <param name="lowerCase">小写选中</param>
+        /// <param name="upperCase">大写选中</param>
+        /// <param name="number">数字选中</param>
+        /// <param name="chinese">中文选中</param>
+        /// <param name="custom">自定义选中</param>
+        /// <param name="defined">自定义文本框</param>
+        /// <returns></returns>
+        private static string KssBetweenRandom(bool lowerCase, bool upperCase, bool number, bool chinese, bool custom, string defined)
+        {
+
+            List<string> sL = new List<string>();
+            string st;
+            if (lowerCase)//先判断之前设置的随机项
+            {
+                //如果是小写
+                //就添加一个小写字符到集合中
+                sL.Add(Letter().ToString());
+            }
+            if (upperCase)
+            {
+                //如果是大写，就添加一个大写字符到sL集合中
+                sL.Add(Letter2().ToString());
+            }
+            if (number)
+            {
+                sL.Add(Number().ToString());
+            }
+            if (chinese)
+            {
+                sL.Add(Ziku().ToString());
+            }
+            if (custom)
+            {
+                sL.Add(Zimu(defined).ToString());
+            }
+            //随机从sL这个集合中取出其中的一个随机值
+            st = sL[rand.Next(0, sL.Count)];
+            return st;
+        }
+    }
+}

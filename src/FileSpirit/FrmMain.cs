@@ -1,0 +1,193 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Windows.Forms;
+using PriroTor.Setting;
+using Spirit.Forms;
+namespace Spirit
+{
+    public partial class FrmMain : Form
+    {
+        private void btnInsert_Click(object o, EventArgs t)
+        {
+            if (IYtIKdTR4m())
+                return;
+            FrmInsert FrmInsert = new FrmInsert();
+            if (FrmInsert.ShowDialog() != DialogResult.OK)
+                return;
+            InsertInfo InsertInfo = FrmInsert.InsertInfo;
+            try
+            {
+                this.Cursor = Cursors.WaitCursor;
+                foreach (DataRow dataRow in vOFgj9ltTk.Rows)
+                {
+                    string fileName = (string)dataRow["filename"];
+                    string mainName = Path.GetFileNameWithoutExtension(fileName);
+                    string extension = Path.GetExtension(fileName);
+                    int startIndex = 0;
+                    string content = "";
+                    if (InsertInfo.IsFront)
+                    {
+                        startIndex = InsertInfo.IndexFront.Value;
+                        content = InsertInfo.ContentFront;
+                    }
+                    else
+                    {
+                        startIndex = mainName.Length - InsertInfo.IndexBack.Value;
+                        content = InsertInfo.ContentBack;
+                    }
+                    if (startIndex >= 0 && startIndex <= mainName.Length)
+                    {
+                        mainName = mainName.Insert(startIndex, content);
+                    }
+                    dataRow["filename"] = mainName + extension;
+                }
+            }
+            finally
+            {
+                this.Cursor = Cursors.Default;
+                this.pyxgNR7G7E.Refresh();
+            }
+        }
+        private void btnDelete_Click(object o, EventArgs t)
+        {
+            if (IYtIKdTR4m())
+                return;
+            FrmDelete frmDelete = new FrmDelete();
+            if (frmDelete.ShowDialog() != DialogResult.OK)
+                return;
+            DeleteInfo deleteInfo = frmDelete.DeleteInfo;
+            try
+            {
+                this.Cursor = Cursors.WaitCursor;
+                foreach (DataRow dataRow in this.vOFgj9ltTk.Rows)
+                {
+                    string fileName = (string)dataRow["filename"];
+                    string mainName = Path.GetFileNameWithoutExtension(fileName);
+                    string extension = Path.GetExtension(fileName);
+                    int startIndex2 = 0;
+                    int count = 0;
+                    if (deleteInfo.IsFront)
+                    {
+                        startIndex2 = deleteInfo.IndexFront.Value;
+                        count = deleteInfo.CountFront.Value;
+                    }
+                    else
+                    {
+                        mainName = Microsoft.VisualBasic.Strings.StrReverse(mainName);
+                        startIndex2 = deleteInfo.IndexBack.Value;
+                        count = deleteInfo.CountBack.Value;
+                    }
+                    if (startIndex2 < mainName.Length)
+                    {
+                        if (startIndex2 + count > mainName.Length)
+                        {
+                            mainName = mainName.Remove(startIndex2);
+                        }
+                        else
+                        {
+                            mainName = mainName.Remove(startIndex2, count);
+                        }
+                    }
+                    dataRow["filename"] = (deleteInfo.IsFront ? mainName : Microsoft.VisualBasic.Strings.StrReverse(mainName)) + extension;
+                }
+            }
+            finally
+            {
+                this.Cursor = Cursors.Default;
+                this.pyxgNR7G7E.Refresh();
+            }
+        }
+        private void MoveBatch_Click(object o, EventArgs t)
+        {
+            if (IYtIKdTR4m())
+                return;
+            FrmBatch frmBatch = new FrmBatch(vOFgj9ltTk);
+            if (frmBatch.ShowDialog() != DialogResult.OK)
+                return;
+            pyxgNR7G7E.Refresh();
+        }
+        private void BtnRestore_Click(object o, EventArgs t)
+        {
+            if (IYtIKdTR4m())
+                return;
+            List<string> newNames = new List<string>();
+            foreach (DataRow dataRow in this.vOFgj9ltTk.Rows)
+            {
+                dataRow["status"] = "";
+                string fullName = (string)dataRow["fullname"];
+                string newName = Path.Combine(Path.GetDirectoryName(fullName), (string)dataRow["filename"]).ToLower();
+                newNames.Add(newName);
+            }
+            foreach (DataRow dataRow in this.vOFgj9ltTk.Rows)
+            {
+                int length = 0;
+                string fullName = (string)dataRow["fullname"];
+                string newName = Path.Combine(Path.GetDirectoryName(fullName), (string)dataRow["filename"]).ToLower();
+                foreach (string existForNames in newNames)
+                {
+                    if (existForNames == newName)
+                    {
+                        length++;
+                    }
+                }
+                if (length > 1)
+                    dataRow["status"] = "重名";
+            }
+            this.pyxgNR7G7E.Refresh();
+            int count = vOFgj9ltTk.Select("status = '重名'").Length;
+            if (count == 0)
+            {
+                MessageBox.Show("没有重名的文件。", "", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                return;
+            }
+            MessageBox.Show("有" + count + "个文件重名。", "", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+        }
+        private void btnRevert_Click(object o, EventArgs t)
+        {
+            if (IYtIKdTR4m()) return;
+            foreach (DataRow dataRow in vOFgj9ltTk.Rows)
+            {
+                dataRow["filename"] = dataRow["name"];
+            }
+            pyxgNR7G7E.Refresh();
+        }
+        private void SortByColA(object o, EventArgs t)
+        {
+            if (IYtIKdTR4m())
+                return;
+            if (pyxgNR7G7E.Items.Count == 1)
+            {
+                MessageBox.Show("没有文件，不用排列。", "", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                return;
+            }
+            try
+            {
+                try
+                {
+                    Random random = new Random();
+                    DataTable tempTable1 = vOFgj9ltTk.Clone();
+                    int count = vOFgj9ltTk.Rows.Count;
+                    for (int times = count; times > 0; times--)
+                    {
+                        int index1 = random.Next(0, times);
+                        DataRow dr1 = vOFgj9ltTk.Rows[index1];
+                        tempTable1.ImportRow(dr1);
+                        vOFgj9ltTk.Rows.Remove(dr1);
+                    }
+                    vOFgj9ltTk = tempTable1;
+                    pyxgNR7G7E.Refresh();
+                }
+                catch (Exception ex)
+                {
+                    MessageBox.Show(ex.Message, "", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                }
+            }
+            finally
+            {
+                this.Cursor = Cursors.Default;
+            }
+        }
+    }
+}

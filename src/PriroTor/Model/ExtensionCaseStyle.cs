@@ -1,0 +1,10 @@
+namespace PriroTor.Model
+{
+    public enum ExtensionCaseStyle
+    {
+        None,
+        Uppercase,
+        Lowercase,
+        TitleCase,
+    }
+}

@@ -1,0 +1,10 @@
+namespace PriroTor.Model
+{
+    public enum FileNameCaseStyle
+    {
+        None,
+        Uppercase,
+        Lowercase,
+        TitleCase,
+    }
+}

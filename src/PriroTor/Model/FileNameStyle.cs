@@ -1,0 +1,10 @@
+namespace PriroTor.Model
+{
+    public enum FileNameStyle
+    {
+        NameWithExtension,
+        NameWithoutExtension,
+        PathAndNameWithExtension,
+        PathAndNameWithoutExtension,
+    }
+}

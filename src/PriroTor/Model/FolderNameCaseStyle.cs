@@ -1,0 +1,10 @@
+namespace PriroTor.Model
+{
+    public enum FolderNameCaseStyle
+    {
+        None,
+        Uppercase,
+        Lowercase,
+        TitleCase,
+    }
+}

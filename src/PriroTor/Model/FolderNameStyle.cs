@@ -1,0 +1,8 @@
+namespace PriroTor.Model
+{
+    public enum FolderNameStyle
+    {
+        NameWithoutPath,
+        NameWithPath,
+    }
+}

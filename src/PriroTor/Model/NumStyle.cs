@@ -1,0 +1,11 @@
+namespace PriroTor.Model
+{
+    public enum NumStyle
+    {
+        Custom,
+        OldNameAndNum,
+        NumAndOldName,
+        NewNameAndNum,
+        NumAndNewName,
+    }
+}

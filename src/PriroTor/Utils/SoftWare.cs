@@ -1,0 +1,8 @@
+namespace PriroTor.Utils
+{
+    public enum SoftWare
+    {
+        FileNameSpirit,
+        FolderSpirit,
+    }
+}

@@ -1,0 +1,117 @@
+using System;
+using System.ComponentModel;
+using System.Data;
+using System.Drawing;
+using System.IO;
+using System.Threading;
+using System.Windows.Forms;
+using Microsoft.VisualBasic.CompilerServices;
+using Microsoft.VisualBasic.Devices;
+
+namespace Spirit;
+
+public class FrmBatch : Form
+{
+	private Thread FileHandleThread;
+
+	private DataTable fileInfos;
+
+	private IContainer components;
+
+	private ProgressBar ProgressBar;
+
+	public FrmBatch(DataTable dataTable)
+	{
+		fileInfos = dataTable;
+		InitializeComponent();
+		Control.CheckForIllegalCrossThreadCalls = false;
+	}
+
+	private void FrmRenameView_Load(object sender, EventArgs e)
+	{
+		FormClosing += FrmRenameView_FormClosing;
+		FileHandleThread = new Thread(ExecHandle);
+		FileHandleThread.Start();
+	}
+
+	private void FrmRenameView_FormClosing(object sender, FormClosingEventArgs e)
+	{
+		if (FileHandleThread != null && FileHandleThread.IsAlive)
+		{
+			FileHandleThread.Abort();
+		}
+	}
+
+	private void ExecHandle()
+	{
+		checked
+		{
+			Thread.Sleep(500);
+			ProgressBar.Maximum = fileInfos.Rows.Count;
+			ProgressBar.Minimum = 0;
+			ProgressBar.Value = 0;
+			int num = 0;
+			Computer computer = new Computer();
+			foreach (DataRow row in fileInfos.Rows)
+			{
+				num++;
+				string oldPath = (string)row[Conversions.ToString(27)];
+				string text = (string)row[Conversions.ToString(28)];
+				string newName = (string)row[Conversions.ToString(2)];
+				if (text == newName)
+				{
+					row[Conversions.ToString(29)] = Conversions.ToString(30);
+				}
+				else
+				{
+					try
+					{
+						computer.FileSystem.RenameFile(oldPath, newName);
+						row[Conversions.ToString(27)] = Path.Combine(Path.GetDirectoryName(oldPath), newName);
+						row[Conversions.ToString(28)] = newName;
+						row[Conversions.ToString(29)] = Conversions.ToString(31);
+					}
+					catch (Exception ex)
+					{
+						row[Conversions.ToString(29)] = Conversions.ToString(33) + ex.Message;
+					}
+				}
+				ProgressBar.Value = num;
+			}
+			Thread.Sleep(500);
+			DialogResult = DialogResult.OK;
+		}
+	}
+
+	protected override void Dispose(bool disposing)
+	{
+		if (disposing && components != null)
+		{
+			components.Dispose();
+		}
+		base.Dispose(disposing);
+	}
+
+	private void InitializeComponent()
+	{
+		checked
+		{
+			ProgressBar = new ProgressBar();
+			SuspendLayout();
+			ProgressBar.Location = new Point(12, 21);
+			ProgressBar.Name = "ProgressBar";
+			ProgressBar.Size = new Size(493, 12);
+			ProgressBar.TabIndex = 2;
+			AutoScaleDimensions = new SizeF(6f, 12f);
+			AutoScaleMode = AutoScaleMode.Font;
+			ClientSize = new Size(524, 55);
+			ControlBox = false;
+			Controls.Add(ProgressBar);
+			FormBorderStyle = FormBorderStyle.FixedSingle;
+			Name = "FrmRenameView";
+			StartPosition = FormStartPosition.CenterParent;
+			Load += FrmRenameView_Load;
+			ResumeLayout(false);
+		}
+	}
+}

@@ -1,0 +1,93 @@
+using System;
+using System.Runtime.CompilerServices;
+
+using System.Windows.Forms;
+using PriroTor.Forms;
+
+#nullable disable
+
+namespace Spirit
+{
+    /// <summary>
+    /// 文件名精灵 2.0
+    /// </summary>
+    public partial class FrmMain : Form
+    {
+        //批量选择文件夹
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void btnout_Click(object sender, EventArgs e)
+        {
+            FrmBatchFolders frm = new FrmBatchFolders();
+            frm.ShowDialog();
+        }
+
+        //批量选择文件
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void bbatchfile_Click(object sender, EventArgs e)
+        {
+            FrmBatchFiles frm = new FrmBatchFiles();
+            frm.ShowDialog();
+        }
+
+        //批量替换
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void btnreplacein_Click(object sender, EventArgs e)
+        {
+            FrmExchange frm = new FrmExchange(vOFgj9ltTk);
+            if (frm.ShowDialog() == DialogResult.OK)
+            {
+                RefreshListView(pyxgNR7G7E);
+            }
+        }
+
+        /// <summary>
+        /// 计时结束或目标已确定时停止计时，并询问是否处理目标文件夹
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void timer1_Tick(object sender, EventArgs e)
+        {
+            AlUgxj6bVT++;
+
+            if (AlUgxj6bVT > 10) //超时
+            {
+                Dq4giWv7XP.Stop();
+            }
+
+            if (sADgYZjSlV != "" && tSJgOPm2vT != "")
+            {
+                Dq4giWv7XP.Stop();
+
+                if (MessageBox.Show(
+                    tSJgOPm2vT + "\r\n真的要放弃当前变况吗？",
+                    "文件名精灵",
+                    MessageBoxButtons.YesNo,
+                    MessageBoxIcon.Asterisk) == DialogResult.Yes)
+                {
+                    try
+                    {
+                        this.Cursor = Cursors.WaitCursor;
+                        ReformationFolderFromFile(sADgYZjSlV);
+                    }
+                    catch
+                    {
+
+                    }
+                    finally
+                    {
+                        this.Cursor = Cursors.Default;
+                    }
+                }
+            }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (y1Dg7ojTyr != null))
+            {
+                y1Dg7ojTyr.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+    }
+}

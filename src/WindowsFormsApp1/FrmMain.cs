@@ -1,0 +1,630 @@
+using System;
+using System.Windows.Forms;
+using System.Collections.Generic;
+using Microsoft.VisualBasic;
+using System.Threading;
+namespace Spirit
+{
+    public partial class FrmMain : Form
+    {
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		private void InitializeComponent()
+		{
+			this.components = new System.ComponentModel.Container();
+			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(FrmMain));
+			this.AppListMenu = new System.Windows.Forms.ContextMenuStrip(this.components);
+			this.reName = new System.Windows.Forms.ToolStripMenuItem();
+			this.StatusLab = new System.Windows.Forms.ToolStripStatusLabel();
+			this.CountLab = new System.Windows.Forms.ToolStripStatusLabel();
+			this.SS1 = new System.Windows.Forms.StatusStrip();
+			this.Menu4 = new System.Windows.Forms.ToolStripMenuItem();
+			this.Menu4Item1 = new System.Windows.Forms.ToolStripMenuItem();
+			this.MenuMain = new System.Windows.Forms.MenuStrip();
+			this.Menu1 = new System.Windows.Forms.ToolStripMenuItem();
+			this.Tbt_cw_2 = new System.Windows.Forms.ToolStripMenuItem();
+			this.Menu2 = new System.Windows.Forms.ToolStripMenuItem();
+			this.Menu2Sub = new System.Windows.Forms.ToolStripMenuItem();
+			this.Menu2SubItem1 = new System.Windows.Forms.ToolStripMenuItem();
+			this.Tbt_cw = new System.Windows.Forms.ToolStripMenuItem();
+			this.Menu2SubItem3 = new System.Windows.Forms.ToolStripMenuItem();
+			this.Menu2SubMenu = new System.Windows.Forms.ToolStripMenuItem();
+			this.LBCapyLastFile = new System.Windows.Forms.ToolStripMenuItem();
+			this.Menu2SubMenuItem2 = new System.Windows.Forms.ToolStripMenuItem();
+			this.Menu2SubMenuItem3 = new System.Windows.Forms.ToolStripMenuItem();
+			this.Menu2Item2 = new System.Windows.Forms.ToolStripMenuItem();
+			this.Menu3 = new System.Windows.Forms.ToolStripMenuItem();
+			this.state_0 = new System.Windows.Forms.ToolStripMenuItem();
+			this.LBquickStopTimer = new System.Windows.Forms.ToolStripMenuItem();
+			this.ToolMain = new System.Windows.Forms.ToolStrip();
+			this.LBcheckFiles = new System.Windows.Forms.ToolStripButton();
+			this.ToolBtn2 = new System.Windows.Forms.ToolStripButton();
+			this.ToolBtn3 = new System.Windows.Forms.ToolStripButton();
+			this.ToolSep1 = new System.Windows.Forms.ToolStripSeparator();
+			this.ToolBtn4 = new System.Windows.Forms.ToolStripButton();
+			this.ToolBtn5 = new System.Windows.Forms.ToolStripButton();
+			this.ToolBtn6 = new System.Windows.Forms.ToolStripButton();
+			this.ToolSep2 = new System.Windows.Forms.ToolStripSeparator();
+			this.ToolBtn7 = new System.Windows.Forms.ToolStripButton();
+			this.ToolBtn8 = new System.Windows.Forms.ToolStripButton();
+			this.loadDowner = new System.Windows.Forms.ToolStripButton();
+			this.ToolBtn10 = new System.Windows.Forms.ToolStripButton();
+			this.ToolSep3 = new System.Windows.Forms.ToolStripSeparator();
+			this.LBSpeed = new System.Windows.Forms.ToolStripButton();
+			this.ToolBtn12 = new System.Windows.Forms.ToolStripButton();
+			this.ToolSep4 = new System.Windows.Forms.ToolStripSeparator();
+			this.Tbt_Fw = new System.Windows.Forms.ToolStripButton();
+			this.ToolBtn14 = new System.Windows.Forms.ToolStripButton();
+			this.ToolSep5 = new System.Windows.Forms.ToolStripSeparator();
+			this.ToolBtn15 = new System.Windows.Forms.ToolStripButton();
+			this.ToolBtn16 = new System.Windows.Forms.ToolStripButton();
+			this.ToolSep6 = new System.Windows.Forms.ToolStripSeparator();
+			this.ToolBtn17 = new System.Windows.Forms.ToolStripButton();
+			this.ToolDrop = new System.Windows.Forms.ToolStripDropDownButton();
+			this.DropItem1 = new System.Windows.Forms.ToolStripMenuItem();
+			this.DropItem2 = new System.Windows.Forms.ToolStripMenuItem();
+			this.DropItem3 = new System.Windows.Forms.ToolStripMenuItem();
+			this.DropItem4 = new System.Windows.Forms.ToolStripMenuItem();
+			this.ToolSep7 = new System.Windows.Forms.ToolStripSeparator();
+			this.PanOfVideo = new System.Windows.Forms.Panel();
+			this.FileList = new System.Windows.Forms.ListView();
+			this.RefreshTimes = new System.Windows.Forms.Timer(this.components);
+			this.Menu2Item3 = new System.Windows.Forms.ToolStripMenuItem();
+			this.AppListMenu.SuspendLayout();
+			this.SS1.SuspendLayout();
+			this.MenuMain.SuspendLayout();
+			this.ToolMain.SuspendLayout();
+			this.PanOfVideo.SuspendLayout();
+			this.SuspendLayout();
+			// 
+			// AppListMenu
+			// 
+			this.AppListMenu.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.reName});
+			this.AppListMenu.Name = "AppListMenu";
+			this.AppListMenu.Size = new System.Drawing.Size(161, 26);
+			this.AppListMenu.Opening += new System.ComponentModel.CancelEventHandler(this.AppListMenu_Opening);
+			// 
+			// reName
+			// 
+			this.reName.Name = "reName";
+			this.reName.Size = new System.Drawing.Size(160, 22);
+			this.reName.Text = "reName";
+			this.reName.Click += new System.EventHandler(this.reName_Click);
+			// 
+			// StatusLab
+			// 
+			this.StatusLab.Name = "StatusLab";
+			this.StatusLab.Size = new System.Drawing.Size(1048, 17);
+			this.StatusLab.Spring = true;
+			this.StatusLab.Text = "StatusLab";
+			this.StatusLab.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+			// 
+			// CountLab
+			// 
+			this.CountLab.AutoSize = false;
+			this.CountLab.Name = "CountLab";
+			this.CountLab.Size = new System.Drawing.Size(140, 17);
+			this.CountLab.Text = "CountLab";
+			this.CountLab.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+			// 
+			// SS1
+			// 
+			this.SS1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.CountLab,
+            this.StatusLab});
+			this.SS1.Location = new System.Drawing.Point(0, 585);
+			this.SS1.Name = "SS1";
+			this.SS1.Size = new System.Drawing.Size(1203, 22);
+			this.SS1.TabIndex = 6;
+			this.SS1.Text = "SS1";
+			// 
+			// Menu4
+			// 
+			this.Menu4.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.Menu4Item1});
+			this.Menu4.Name = "Menu4";
+			this.Menu4.Size = new System.Drawing.Size(61, 21);
+			this.Menu4.Text = "Menu4";
+			// 
+			// Menu4Item1
+			// 
+			this.Menu4Item1.Name = "Menu4Item1";
+			this.Menu4Item1.Size = new System.Drawing.Size(124, 22);
+			this.Menu4Item1.Text = "Menu4Item1";
+			this.Menu4Item1.Click += new System.EventHandler(this.Menu4Item1_Click);
+			// 
+			// MenuMain
+			// 
+			this.MenuMain.BackColor = System.Drawing.SystemColors.Control;
+			this.MenuMain.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.Menu1,
+            this.Menu2,
+            this.Menu3,
+            this.Menu4});
+			this.MenuMain.Location = new System.Drawing.Point(0, 0);
+			this.MenuMain.Name = "MenuMain";
+			this.MenuMain.Size = new System.Drawing.Size(1203, 25);
+			this.MenuMain.TabIndex = 4;
+			this.MenuMain.Text = "MenuMain";
+			// 
+			// Menu1
+			// 
+			this.Menu1.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.Tbt_cw_2});
+			this.Menu1.Name = "Menu1";
+			this.Menu1.Size = new System.Drawing.Size(58, 21);
+			this.Menu1.Text = "Menu1";
+			// 
+			// Tbt_cw_2
+			// 
+			this.Tbt_cw_2.Name = "Tbt_cw_2";
+			this.Tbt_cw_2.Size = new System.Drawing.Size(116, 22);
+			this.Tbt_cw_2.Text = "Tbt_cw_2";
+			this.Tbt_cw_2.Click += new System.EventHandler(this.Tbt_cw_2_Click);
+			// 
+			// Menu2
+			// 
+			this.Menu2.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.Menu2Sub,
+            this.Menu2Item2,
+            this.Menu2Item3});
+			this.Menu2.Name = "Menu2";
+			this.Menu2.Size = new System.Drawing.Size(59, 21);
+			this.Menu2.Text = "Menu2";
+			this.Menu2.DropDownOpening += new System.EventHandler(this.Menu2_DropDownOpening);
+			// 
+			// Menu2Sub
+			// 
+			this.Menu2Sub.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.Menu2SubItem1,
+            this.Tbt_cw,
+            this.Menu2SubItem3,
+            this.Menu2SubMenu});
+			this.Menu2Sub.Name = "Menu2Sub";
+			this.Menu2Sub.Size = new System.Drawing.Size(229, 22);
+			this.Menu2Sub.Text = "Menu2Sub";
+			// 
+			// Menu2SubItem1
+			// 
+			this.Menu2SubItem1.Name = "Menu2SubItem1";
+			this.Menu2SubItem1.Size = new System.Drawing.Size(180, 22);
+			this.Menu2SubItem1.Text = "Menu2SubItem1";
+			this.Menu2SubItem1.Click += new System.EventHandler(this.Menu2SubItem1_Click);
+			// 
+			// Tbt_cw
+			// 
+			this.Tbt_cw.Name = "Tbt_cw";
+			this.Tbt_cw.Size = new System.Drawing.Size(180, 22);
+			this.Tbt_cw.Text = "x1.0";
+			this.Tbt_cw.Click += new System.EventHandler(this.Tbt_cw_Click);
+			// 
+			// Menu2SubItem3
+			// 
+			this.Menu2SubItem3.Name = "Menu2SubItem3";
+			this.Menu2SubItem3.Size = new System.Drawing.Size(180, 22);
+			this.Menu2SubItem3.Text = "Menu2SubItem3";
+			this.Menu2SubItem3.Click += new System.EventHandler(this.Menu2SubItem3_Click);
+			// 
+			// Menu2SubMenu
+			// 
+			this.Menu2SubMenu.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.LBCapyLastFile,
+            this.Menu2SubMenuItem2,
+            this.Menu2SubMenuItem3});
+			this.Menu2SubMenu.Name = "Menu2SubMenu";
+			this.Menu2SubMenu.Size = new System.Drawing.Size(180, 22);
+			this.Menu2SubMenu.Text = "Menu2SubMenu";
+			// 
+			// LBCapyLastFile
+			// 
+			this.LBCapyLastFile.Name = "LBCapyLastFile";
+			this.LBCapyLastFile.Size = new System.Drawing.Size(180, 22);
+			this.LBCapyLastFile.Text = "标记";
+			this.LBCapyLastFile.Click += new System.EventHandler(this.LBCapyLastFile_Click);
+			// 
+			// Menu2SubMenuItem2
+			// 
+			this.Menu2SubMenuItem2.Name = "Menu2SubMenuItem2";
+			this.Menu2SubMenuItem2.Size = new System.Drawing.Size(180, 22);
+			this.Menu2SubMenuItem2.Text = "Menu2SubMenuItem2";
+			this.Menu2SubMenuItem2.Click += new System.EventHandler(this.Menu2SubMenuItem2_Click);
+			// 
+			// Menu2SubMenuItem3
+			// 
+			this.Menu2SubMenuItem3.Name = "Menu2SubMenuItem3";
+			this.Menu2SubMenuItem3.Size = new System.Drawing.Size(180, 22);
+			this.Menu2SubMenuItem3.Text = "Menu2SubMenuItem3";
+			this.Menu2SubMenuItem3.Click += new System.EventHandler(this.Menu2SubMenuItem3_Click);
+			// 
+			// Menu2Item2
+			// 
+			this.Menu2Item2.Name = "Menu2Item2";
+			this.Menu2Item2.Size = new System.Drawing.Size(229, 22);
+			this.Menu2Item2.Text = "Menu2Item2";
+			this.Menu2Item2.Click += new System.EventHandler(this.Menu2Item2_Click);
+			// 
+			// Menu3
+			// 
+			this.Menu3.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.state_0,
+            this.LBquickStopTimer});
+			this.Menu3.Name = "Menu3";
+			this.Menu3.Size = new System.Drawing.Size(59, 21);
+			this.Menu3.Text = "Menu3";
+			// 
+			// state_0
+			// 
+			this.state_0.Name = "state_0";
+			this.state_0.Size = new System.Drawing.Size(220, 22);
+			this.state_0.Text = "state_0";
+			this.state_0.Click += new System.EventHandler(this.state_0_Click);
+			// 
+			// LBquickStopTimer
+			// 
+			this.LBquickStopTimer.Name = "LBquickStopTimer";
+			this.LBquickStopTimer.Size = new System.Drawing.Size(220, 22);
+			this.LBquickStopTimer.Text = "停止计时";
+			this.LBquickStopTimer.Click += new System.EventHandler(this.LBquickStopTimer_Click);
+			// 
+			// ToolMain
+			// 
+			this.ToolMain.BackColor = System.Drawing.Color.White;
+			this.ToolMain.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.LBcheckFiles,
+            this.ToolBtn2,
+            this.ToolBtn3,
+            this.ToolSep1,
+            this.ToolBtn4,
+            this.ToolBtn5,
+            this.ToolBtn6,
+            this.ToolSep2,
+            this.ToolBtn7,
+            this.ToolBtn8,
+            this.loadDowner,
+            this.ToolBtn10,
+            this.ToolSep3,
+            this.LBSpeed,
+            this.ToolBtn12,
+            this.ToolSep4,
+            this.Tbt_Fw,
+            this.ToolBtn14,
+            this.ToolSep5,
+            this.ToolBtn15,
+            this.ToolBtn16,
+            this.ToolSep6,
+            this.ToolBtn17,
+            this.ToolDrop,
+            this.ToolSep7});
+			this.ToolMain.Location = new System.Drawing.Point(0, 25);
+			this.ToolMain.Name = "ToolMain";
+			this.ToolMain.Size = new System.Drawing.Size(1203, 40);
+			this.ToolMain.TabIndex = 8;
+			this.ToolMain.Text = "ToolMain";
+			// 
+			// LBcheckFiles
+			// 
+			this.LBcheckFiles.Image = ((System.Drawing.Image)(resources.GetObject("LBcheckFiles.Image")));
+			this.LBcheckFiles.ImageTransparentColor = System.Drawing.Color.Magenta;
+			this.LBcheckFiles.Name = "LBcheckFiles";
+			this.LBcheckFiles.Size = new System.Drawing.Size(60, 37);
+			this.LBcheckFiles.Text = "全选";
+			this.LBcheckFiles.TextAlign = System.Drawing.ContentAlignment.BottomCenter;
+			this.LBcheckFiles.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
+			this.LBcheckFiles.Click += new System.EventHandler(this.LBcheckFiles_Click);
+			// 
+			// ToolBtn2
+			// 
+			this.ToolBtn2.Image = ((System.Drawing.Image)(resources.GetObject("ToolBtn2.Image")));
+			this.ToolBtn2.ImageTransparentColor = System.Drawing.Color.Magenta;
+			this.ToolBtn2.Name = "ToolBtn2";
+			this.ToolBtn2.Size = new System.Drawing.Size(60, 37);
+			this.ToolBtn2.Text = "ToolBtn2";
+			this.ToolBtn2.TextAlign = System.Drawing.ContentAlignment.BottomCenter;
+			this.ToolBtn2.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
+			this.ToolBtn2.Click += new System.EventHandler(this.ToolBtn2_Click);
+			// 
+			// ToolBtn3
+			// 
+			this.ToolBtn3.Image = ((System.Drawing.Image)(resources.GetObject("ToolBtn3.Image")));
+			this.ToolBtn3.ImageTransparentColor = System.Drawing.Color.Magenta;
+			this.ToolBtn3.Name = "ToolBtn3";
+			this.ToolBtn3.Size = new System.Drawing.Size(60, 37);
+			this.ToolBtn3.Text = "ToolBtn3";
+			this.ToolBtn3.TextAlign = System.Drawing.ContentAlignment.BottomCenter;
+			this.ToolBtn3.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
+			this.ToolBtn3.Click += new System.EventHandler(this.ToolBtn3_Click);
+			// 
+			// ToolSep1
+			// 
+			this.ToolSep1.Name = "ToolSep1";
+			this.ToolSep1.Size = new System.Drawing.Size(6, 40);
+			// 
+			// ToolBtn4
+			// 
+			this.ToolBtn4.Image = ((System.Drawing.Image)(resources.GetObject("ToolBtn4.Image")));
+			this.ToolBtn4.ImageAlign = System.Drawing.ContentAlignment.BottomCenter;
+			this.ToolBtn4.ImageTransparentColor = System.Drawing.Color.Magenta;
+			this.ToolBtn4.Name = "ToolBtn4";
+			this.ToolBtn4.Size = new System.Drawing.Size(60, 37);
+			this.ToolBtn4.Text = "ToolBtn4";
+			this.ToolBtn4.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
+			this.ToolBtn4.Click += new System.EventHandler(this.ToolBtn4_Click);
+			// 
+			// ToolBtn5
+			// 
+			this.ToolBtn5.Image = ((System.Drawing.Image)(resources.GetObject("ToolBtn5.Image")));
+			this.ToolBtn5.ImageAlign = System.Drawing.ContentAlignment.BottomCenter;
+			this.ToolBtn5.ImageTransparentColor = System.Drawing.Color.Magenta;
+			this.ToolBtn5.Name = "ToolBtn5";
+			this.ToolBtn5.Size = new System.Drawing.Size(60, 37);
+			this.ToolBtn5.Text = "ToolBtn5";
+			this.ToolBtn5.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
+			this.ToolBtn5.Click += new System.EventHandler(this.ToolBtn5_Click);
+			// 
+			// ToolBtn6
+			// 
+			this.ToolBtn6.Image = ((System.Drawing.Image)(resources.GetObject("ToolBtn6.Image")));
+			this.ToolBtn6.ImageAlign = System.Drawing.ContentAlignment.BottomCenter;
+			this.ToolBtn6.ImageTransparentColor = System.Drawing.Color.Magenta;
+			this.ToolBtn6.Name = "ToolBtn6";
+			this.ToolBtn6.Size = new System.Drawing.Size(60, 37);
+			this.ToolBtn6.Text = "ToolBtn6";
+			this.ToolBtn6.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
+			this.ToolBtn6.Click += new System.EventHandler(this.ToolBtn6_Click);
+			// 
+			// ToolSep2
+			// 
+			this.ToolSep2.Name = "ToolSep2";
+			this.ToolSep2.Size = new System.Drawing.Size(6, 40);
+			// 
+			// ToolBtn7
+			// 
+			this.ToolBtn7.Image = ((System.Drawing.Image)(resources.GetObject("ToolBtn7.Image")));
+			this.ToolBtn7.ImageAlign = System.Drawing.ContentAlignment.BottomCenter;
+			this.ToolBtn7.ImageTransparentColor = System.Drawing.Color.Magenta;
+			this.ToolBtn7.Name = "ToolBtn7";
+			this.ToolBtn7.Size = new System.Drawing.Size(60, 37);
+			this.ToolBtn7.Text = "ToolBtn7";
+			this.ToolBtn7.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
+			this.ToolBtn7.Click += new System.EventHandler(this.ToolBtn7_Click);
+			// 
+			// ToolBtn8
+			// 
+			this.ToolBtn8.Image = ((System.Drawing.Image)(resources.GetObject("ToolBtn8.Image")));
+			this.ToolBtn8.ImageAlign = System.Drawing.ContentAlignment.BottomCenter;
+			this.ToolBtn8.ImageTransparentColor = System.Drawing.Color.Magenta;
+			this.ToolBtn8.Name = "ToolBtn8";
+			this.ToolBtn8.Size = new System.Drawing.Size(60, 37);
+			this.ToolBtn8.Text = "ToolBtn8";
+			this.ToolBtn8.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
+			this.ToolBtn8.Click += new System.EventHandler(this.ToolBtn8_Click);
+			// 
+			// loadDowner
+			// 
+			this.loadDowner.Image = ((System.Drawing.Image)(resources.GetObject("loadDowner.Image")));
+			this.loadDowner.ImageAlign = System.Drawing.ContentAlignment.BottomCenter;
+			this.loadDowner.ImageTransparentColor = System.Drawing.Color.Magenta;
+			this.loadDowner.Name = "loadDowner";
+			this.loadDowner.Size = new System.Drawing.Size(60, 37);
+			this.loadDowner.Text = "loadDowner";
+			this.loadDowner.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
+			this.loadDowner.Click += new System.EventHandler(this.loadDowner_Click);
+			// 
+			// ToolBtn10
+			// 
+			this.ToolBtn10.Image = ((System.Drawing.Image)(resources.GetObject("ToolBtn10.Image")));
+			this.ToolBtn10.ImageAlign = System.Drawing.ContentAlignment.BottomCenter;
+			this.ToolBtn10.ImageTransparentColor = System.Drawing.Color.Magenta;
+			this.ToolBtn10.Name = "ToolBtn10";
+			this.ToolBtn10.Size = new System.Drawing.Size(60, 37);
+			this.ToolBtn10.Text = "ToolBtn10";
+			this.ToolBtn10.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
+			this.ToolBtn10.Click += new System.EventHandler(this.ToolBtn10_Click);
+			// 
+			// ToolSep3
+			// 
+			this.ToolSep3.Name = "ToolSep3";
+			this.ToolSep3.Size = new System.Drawing.Size(6, 40);
+			// 
+			// LBSpeed
+			// 
+			this.LBSpeed.Image = ((System.Drawing.Image)(resources.GetObject("LBSpeed.Image")));
+			this.LBSpeed.ImageAlign = System.Drawing.ContentAlignment.BottomCenter;
+			this.LBSpeed.ImageTransparentColor = System.Drawing.Color.Magenta;
+			this.LBSpeed.Name = "LBSpeed";
+			this.LBSpeed.Size = new System.Drawing.Size(60, 37);
+			this.LBSpeed.Text = "快进";
+			this.LBSpeed.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
+			this.LBSpeed.Click += new System.EventHandler(this.LBSpeed_Click);
+			// 
+			// ToolBtn12
+			// 
+			this.ToolBtn12.Image = ((System.Drawing.Image)(resources.GetObject("ToolBtn12.Image")));
+			this.ToolBtn12.ImageAlign = System.Drawing.ContentAlignment.BottomCenter;
+			this.ToolBtn12.ImageTransparentColor = System.Drawing.Color.Magenta;
+			this.ToolBtn12.Name = "ToolBtn12";
+			this.ToolBtn12.Size = new System.Drawing.Size(60, 37);
+			this.ToolBtn12.Text = "ToolBtn12";
+			this.ToolBtn12.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
+			this.ToolBtn12.Click += new System.EventHandler(this.ToolBtn12_Click);
+			// 
+			// ToolSep4
+			// 
+			this.ToolSep4.Name = "ToolSep4";
+			this.ToolSep4.Size = new System.Drawing.Size(6, 40);
+			// 
+			// Tbt_Fw
+			// 
+			this.Tbt_Fw.Image = ((System.Drawing.Image)(resources.GetObject("Tbt_Fw.Image")));
+			this.Tbt_Fw.ImageAlign = System.Drawing.ContentAlignment.BottomCenter;
+			this.Tbt_Fw.ImageTransparentColor = System.Drawing.Color.Magenta;
+			this.Tbt_Fw.Name = "Tbt_Fw";
+			this.Tbt_Fw.Size = new System.Drawing.Size(60, 37);
+			this.Tbt_Fw.Text = "Tbt_Fw";
+			this.Tbt_Fw.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
+			this.Tbt_Fw.Click += new System.EventHandler(this.Tbt_Fw_Click);
+			// 
+			// ToolBtn14
+			// 
+			this.ToolBtn14.Image = ((System.Drawing.Image)(resources.GetObject("ToolBtn14.Image")));
+			this.ToolBtn14.ImageAlign = System.Drawing.ContentAlignment.BottomCenter;
+			this.ToolBtn14.ImageTransparentColor = System.Drawing.Color.Magenta;
+			this.ToolBtn14.Name = "ToolBtn14";
+			this.ToolBtn14.Size = new System.Drawing.Size(60, 37);
+			this.ToolBtn14.Text = "ToolBtn14";
+			this.ToolBtn14.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
+			this.ToolBtn14.Click += new System.EventHandler(this.ToolBtn14_Click);
+			// 
+			// ToolSep5
+			// 
+			this.ToolSep5.Name = "ToolSep5";
+			this.ToolSep5.Size = new System.Drawing.Size(6, 40);
+			// 
+			// ToolBtn15
+			// 
+			this.ToolBtn15.Image = ((System.Drawing.Image)(resources.GetObject("ToolBtn15.Image")));
+			this.ToolBtn15.ImageAlign = System.Drawing.ContentAlignment.BottomCenter;
+			this.ToolBtn15.ImageTransparentColor = System.Drawing.Color.Magenta;
+			this.ToolBtn15.Name = "ToolBtn15";
+			this.ToolBtn15.Size = new System.Drawing.Size(60, 37);
+			this.ToolBtn15.Text = "ToolBtn15";
+			this.ToolBtn15.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
+			this.ToolBtn15.Click += new System.EventHandler(this.ToolBtn15_Click);
+			// 
+			// ToolBtn16
+			// 
+			this.ToolBtn16.Image = ((System.Drawing.Image)(resources.GetObject("ToolBtn16.Image")));
+			this.ToolBtn16.ImageAlign = System.Drawing.ContentAlignment.BottomCenter;
+			this.ToolBtn16.ImageTransparentColor = System.Drawing.Color.Magenta;
+			this.ToolBtn16.Name = "ToolBtn16";
+			this.ToolBtn16.Size = new System.Drawing.Size(60, 37);
+			this.ToolBtn16.Text = "ToolBtn16";
+			this.ToolBtn16.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
+			this.ToolBtn16.Click += new System.EventHandler(this.ToolBtn16_Click);
+			// 
+			// ToolSep6
+			// 
+			this.ToolSep6.Name = "ToolSep6";
+			this.ToolSep6.Size = new System.Drawing.Size(6, 40);
+			// 
+			// ToolBtn17
+			// 
+			this.ToolBtn17.Image = ((System.Drawing.Image)(resources.GetObject("ToolBtn17.Image")));
+			this.ToolBtn17.ImageAlign = System.Drawing.ContentAlignment.BottomCenter;
+			this.ToolBtn17.ImageTransparentColor = System.Drawing.Color.Magenta;
+			this.ToolBtn17.Name = "ToolBtn17";
+			this.ToolBtn17.Size = new System.Drawing.Size(60, 37);
+			this.ToolBtn17.Text = "ToolBtn17";
+			this.ToolBtn17.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
+			this.ToolBtn17.Click += new System.EventHandler(this.ToolBtn17_Click);
+			// 
+			// ToolDrop
+			// 
+			this.ToolDrop.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.DropItem1,
+            this.DropItem2,
+            this.DropItem3,
+            this.DropItem4});
+			this.ToolDrop.Image = ((System.Drawing.Image)(resources.GetObject("ToolDrop.Image")));
+			this.ToolDrop.ImageTransparentColor = System.Drawing.Color.Magenta;
+			this.ToolDrop.Name = "ToolDrop";
+			this.ToolDrop.Size = new System.Drawing.Size(69, 37);
+			this.ToolDrop.Text = "ToolDrop";
+			this.ToolDrop.TextAlign = System.Drawing.ContentAlignment.BottomCenter;
+			this.ToolDrop.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
+			// 
+			// DropItem1
+			// 
+			this.DropItem1.Name = "DropItem1";
+			this.DropItem1.Size = new System.Drawing.Size(277, 22);
+			this.DropItem1.Text = "DropItem1";
+			this.DropItem1.Click += new System.EventHandler(this.DropItem1_Click);
+			// 
+			// DropItem2
+			// 
+			this.DropItem2.Name = "DropItem2";
+			this.DropItem2.Size = new System.Drawing.Size(277, 22);
+			this.DropItem2.Text = "DropItem2";
+			this.DropItem2.Click += new System.EventHandler(this.DropItem2_Click);
+			// 
+			// DropItem3
+			// 
+			this.DropItem3.Name = "DropItem3";
+			this.DropItem3.Size = new System.Drawing.Size(277, 22);
+			this.DropItem3.Text = "DropItem3";
+			this.DropItem3.Click += new System.EventHandler(this.DropItem3_Click);
+			// 
+			// DropItem4
+			// 
+			this.DropItem4.Name = "DropItem4";
+			this.DropItem4.Size = new System.Drawing.Size(277, 22);
+			this.DropItem4.Text = "DropItem4";
+			this.DropItem4.Click += new System.EventHandler(this.DropItem4_Click);
+			// 
+			// ToolSep7
+			// 
+			this.ToolSep7.Name = "ToolSep7";
+			this.ToolSep7.Size = new System.Drawing.Size(6, 40);
+			// 
+			// PanOfVideo
+			// 
+			this.PanOfVideo.Controls.Add(this.FileList);
+			this.PanOfVideo.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.PanOfVideo.Location = new System.Drawing.Point(0, 65);
+			this.PanOfVideo.Name = "PanOfVideo";
+			this.PanOfVideo.Padding = new System.Windows.Forms.Padding(5, 0, 5, 5);
+			this.PanOfVideo.Size = new System.Drawing.Size(1203, 520);
+			this.PanOfVideo.TabIndex = 11;
+			// 
+			// FileList
+			// 
+			this.FileList.ContextMenuStrip = this.AppListMenu;
+			this.FileList.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.FileList.Font = new System.Drawing.Font("华文中宋", 11F);
+			this.FileList.Location = new System.Drawing.Point(5, 0);
+			this.FileList.Name = "FileList";
+			this.FileList.Size = new System.Drawing.Size(1193, 515);
+			this.FileList.TabIndex = 1;
+			this.FileList.UseCompatibleStateImageBehavior = false;
+			// 
+			// RefreshTimes
+			// 
+			this.RefreshTimes.Enabled = true;
+			this.RefreshTimes.Interval = 1000;
+			this.RefreshTimes.Tick += new System.EventHandler(this.RefreshTimes_Tick);
+			// 
+			// Menu2Item3
+			// 
+			this.Menu2Item3.Name = "Menu2Item3";
+			this.Menu2Item3.Size = new System.Drawing.Size(229, 22);
+			this.Menu2Item3.Text = "Menu2Item3";
+			this.Menu2Item3.Click += new System.EventHandler(this.Menu2Item3_Click);
+			// 
+			// FrmMain
+			// 
+			this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
+			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+			this.ClientSize = new System.Drawing.Size(1203, 607);
+			this.Controls.Add(this.PanOfVideo);
+			this.Controls.Add(this.ToolMain);
+			this.Controls.Add(this.SS1);
+			this.Controls.Add(this.MenuMain);
+			this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
+			this.Name = "FrmMain";
+			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
+			this.Text = "文件名精灵2.0";
+			this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.FrmMain_FormClosing);
+			this.Load += new System.EventHandler(this.FrmMain_Load);
+			this.AppListMenu.ResumeLayout(false);
+			this.SS1.ResumeLayout(false);
+			this.SS1.PerformLayout();
+			this.MenuMain.ResumeLayout(false);
+			this.MenuMain.PerformLayout();
+			this.ToolMain.ResumeLayout(false);
+			this.ToolMain.PerformLayout();
+			this.PanOfVideo.ResumeLayout(false);
+			this.ResumeLayout(false);
+			this.PerformLayout();
+		}
+    }
+}

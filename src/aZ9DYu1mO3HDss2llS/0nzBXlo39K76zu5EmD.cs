@@ -1,0 +1,20 @@
+using System.Runtime.CompilerServices;
+
+namespace ProtectionRuntime
+{
+    internal partial class ProtectionStub
+    {
+        static bool initialized = false;
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static void Initialize()
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public ProtectionStub()
+        {
+            InitializeInstance(this);
+        }
+    }
+}
