@@ -18,63 +18,63 @@ namespace Spirit
         private DataTable dtContext;
         private IconImageProvider iconImageProvider;
         private System.ComponentModel.IContainer components = null;
-        private ContextMenuStrip contextMenuStrip1;
-        private ToolStripStatusLabel toolStripStatusLabel1;
-        private ToolStripStatusLabel toolStripStatusLabel2;
-        private StatusStrip statusStrip1;
-        private ToolStripMenuItem toolStripMenuItem1;
-        private MenuStrip menuStrip1;
-        private ToolStrip toolStrip1;
-        private ToolStripButton toolStripButton1;
-        private ToolStripButton toolStripButton2;
-        private ToolStripButton toolStripButton3;
-        private ToolStripButton toolStripButton4;
-        private ToolStripButton toolStripButton5;
-        private ToolStripButton toolStripButton6;
-        private ToolStripButton toolStripButton7;
-        private ToolStripButton toolStripButton8;
-        private ToolStripSeparator toolStripSeparator1;
-        private ToolStripSeparator toolStripSeparator2;
-        private ToolStripMenuItem toolStripMenuItem2;
-        private ToolStripSeparator toolStripSeparator3;
-        private ToolStripButton toolStripButton9;
-        private ToolStripSeparator toolStripSeparator4;
-        private ToolStripButton toolStripButton10;
-        private ToolStripButton toolStripButton11;
-        private ToolStripButton toolStripButton12;
-        private ToolStripButton toolStripButton13;
-        private ToolStripSeparator toolStripSeparator5;
-        private ToolStripButton toolStripButton14;
-        private ToolStripButton toolStripButton15;
-        private ToolStripDropDownButton toolStripDropDownButton1;
-        private ToolStripMenuItem toolStripMenuItem3;
-        private ToolStripMenuItem toolStripMenuItem4;
-        private ToolStripMenuItem toolStripMenuItem5;
-        private ToolStripMenuItem toolStripMenuItem6;
-        private Panel panel1;
+        private ContextMenuStrip AppListMenu;
+        private ToolStripStatusLabel StatusLab;
+        private ToolStripStatusLabel CountLab;
+        private StatusStrip SS1;
+        private ToolStripMenuItem reName;
+        private MenuStrip MenuMain;
+        private ToolStrip ToolMain;
+        private ToolStripButton LBcheckFiles;
+        private ToolStripButton ToolBtn2;
+        private ToolStripButton ToolBtn3;
+        private ToolStripButton ToolBtn4;
+        private ToolStripButton ToolBtn5;
+        private ToolStripButton ToolBtn6;
+        private ToolStripButton ToolBtn7;
+        private ToolStripButton ToolBtn8;
+        private ToolStripSeparator ToolSep1;
+        private ToolStripSeparator ToolSep2;
+        private ToolStripMenuItem Menu4;
+        private ToolStripSeparator ToolSep3;
+        private ToolStripButton loadDowner;
+        private ToolStripSeparator ToolSep4;
+        private ToolStripButton ToolBtn10;
+        private ToolStripButton LBSpeed;
+        private ToolStripButton ToolBtn12;
+        private ToolStripButton Tbt_Fw;
+        private ToolStripSeparator ToolSep5;
+        private ToolStripButton ToolBtn14;
+        private ToolStripButton ToolBtn15;
+        private ToolStripDropDownButton ToolDrop;
+        private ToolStripMenuItem Menu4Item1;
+        private ToolStripMenuItem Menu1;
+        private ToolStripMenuItem Tbt_cw_2;
+        private ToolStripMenuItem Menu2;
+        private Panel PanOfVideo;
         private ListView lvFile;
-        private ToolStripMenuItem toolStripMenuItem7;
-        private ToolStripMenuItem toolStripMenuItem8;
-        private ToolStripButton toolStripButton16;
-        private ToolStripSeparator toolStripSeparator6;
-        private ToolStripButton toolStripButton17;
-        private ToolStripMenuItem toolStripMenuItem9;
-        private ToolStripSeparator toolStripSeparator7;
-        private System.Windows.Forms.Timer timer1;
-        private ToolStripMenuItem toolStripMenuItem10;
-        private ToolStripMenuItem toolStripMenuItem11;
-        private ToolStripMenuItem toolStripMenuItem12;
-        private ToolStripMenuItem toolStripMenuItem13;
-        private ToolStripMenuItem toolStripMenuItem14;
-        private ToolStripMenuItem toolStripMenuItem15;
-        private ToolStripMenuItem toolStripMenuItem16;
-        private ToolStripMenuItem toolStripMenuItem17;
-        private ToolStripMenuItem toolStripMenuItem18;
-        private ToolStripMenuItem toolStripMenuItem19;
-        private ToolStripMenuItem toolStripMenuItem20;
-        private ToolStripMenuItem toolStripMenuItem21;
-        private ToolStripMenuItem toolStripMenuItem22;
-        private ToolStripMenuItem toolStripMenuItem23;
+        private ToolStripMenuItem Menu2Sub;
+        private ToolStripMenuItem Menu2SubItem1;
+        private ToolStripButton ToolBtn16;
+        private ToolStripSeparator ToolSep6;
+        private ToolStripButton ToolBtn17;
+        private ToolStripMenuItem Tbt_cw;
+        private ToolStripSeparator ToolSep7;
+        private System.Windows.Forms.Timer RefreshTimes;
+        private ToolStripMenuItem Menu2SubItem3;
+        private ToolStripMenuItem Menu2SubMenu;
+        private ToolStripMenuItem LBCapyLastFile;
+        private ToolStripMenuItem Menu2SubMenuItem2;
+        private ToolStripMenuItem Menu2SubMenuItem3;
+        private ToolStripMenuItem Menu2Item2;
+        private ToolStripMenuItem Menu3;
+        private ToolStripMenuItem state_0;
+        private ToolStripMenuItem LBquickStopTimer;
+        private ToolStripMenuItem DropItem1;
+        private ToolStripMenuItem DropItem2;
+        private ToolStripMenuItem DropItem3;
+        private ToolStripMenuItem DropItem4;
+        private ToolStripMenuItem Menu2Item3;
 
         public FrmMain()
         {
@@ -108,12 +108,11 @@ namespace Spirit
         private void CreateToolStripData()
         {
             this.dtContext = new DataTable();
-            this.dtContext.Columns.Add("FileName", typeof(string));
-            this.dtContext.Columns.Add("FullPath", typeof(string));
-            this.dtContext.Columns.Add("Text", typeof(string));
-            this.dtContext.Columns.Add("FilePath", typeof(string));
-            this.dtContext.Columns.Add("DisplayName", typeof(string));
-            this.dtContext.PrimaryKey = new DataColumn[] { this.dtContext.Columns["FileName"] };
+            this.dtContext.Columns.Add("fullname", typeof(string));
+            this.dtContext.Columns.Add("name", typeof(string));
+            this.dtContext.Columns.Add("filename", typeof(string));
+            this.dtContext.Columns.Add("status", typeof(string));
+            this.dtContext.PrimaryKey = new DataColumn[] { this.dtContext.Columns["fullname"] };
         }
 
         /// <summary>
@@ -129,13 +128,13 @@ namespace Spirit
             this.lvFile.HideSelection = false;
             this.lvFile.View = View.Details;
             this.lvFile.Columns.Clear();
-            this.lvFile.Columns.Add("Text", "文件名", 400);
-            this.lvFile.Columns.Add("FilePath", "所在目录", 400);
-            this.lvFile.Columns.Add("DisplayName", "显示名", 300);
+            this.lvFile.Columns.Add("name", "原文件名", 400);
+            this.lvFile.Columns.Add("filename", "新文件名", 400);
+            this.lvFile.Columns.Add("status", "状态", 300);
             this.lvFile.VirtualMode = true;
-            this.lvFile.ColumnClick += new ColumnClickEventHandler(lstVMain_ColumnClick);
-            this.lvFile.RetrieveVirtualItem += new RetrieveVirtualItemEventHandler(lstVMain_RetrieveVirtualItem);
-            this.lvFile.MouseDoubleClick += new MouseEventHandler(lvFile_MouseDoubleClick);
+            this.lvFile.ColumnClick += new ColumnClickEventHandler(ListViewFiles_ColumnClick);
+            this.lvFile.RetrieveVirtualItem += new RetrieveVirtualItemEventHandler(ListViewFiles_RetrieveVirtualItem);
+            this.lvFile.MouseDoubleClick += new MouseEventHandler(ListViewFiles_MouseDoubleClick);
             this.lvFile.AllowDrop = true;
             this.lvFile.DragEnter += new DragEventHandler(lvFile_DragEnter);
             this.lvFile.DragDrop += new DragEventHandler(lvFile_DragDrop);
@@ -263,22 +262,21 @@ namespace Spirit
             {
                 string curPath = fileNames[i];
                 DataRow[] rows 
-                    = this.dtContext.Select("FileName = '" + Path.GetFileNameWithoutExtension(curPath).Replace("'", "''") + "'");
+                    = this.dtContext.Select("fullname = '" + curPath.Replace("'", "''") + "'");
                 if (rows.Length != 0)
                     continue;
 
                 string fileName = Path.GetFileName(curPath);
                 DataRow newRow = dtContext.NewRow();
-                newRow["FileName"] = Path.GetFileNameWithoutExtension(curPath);
-                newRow["FullPath"] = curPath;
-                newRow["Text"] = fileName;
-                newRow["FilePath"] = fileName;
-                newRow["DisplayName"] = "";
+                newRow["fullname"] = curPath;
+                newRow["name"] = fileName;
+                newRow["filename"] = fileName;
+                newRow["status"] = "";
                 this.dtContext.Rows.Add(newRow);
             }
             this.lvFile.VirtualListSize = this.dtContext.Rows.Count;
             this.lvFile.Refresh();
-            this.toolStripStatusLabel2.Text = this.dtContext.Rows.Count + " 个文件";
+            this.CountLab.Text = this.dtContext.Rows.Count + " 个文件";
         }
         #endregion
     }

@@ -11,7 +11,7 @@ namespace Spirit
     {
         private void btnInsert_Click(object o, EventArgs t)
         {
-            if (IYtIKdTR4m())
+            if (IsFileListEmpty())
                 return;
             FrmInsert FrmInsert = new FrmInsert();
             if (FrmInsert.ShowDialog() != DialogResult.OK)
@@ -20,14 +20,14 @@ namespace Spirit
             try
             {
                 this.Cursor = Cursors.WaitCursor;
-                foreach (DataRow dataRow in vOFgj9ltTk.Rows)
+                foreach (DataRow dataRow in dtContext.Rows)
                 {
                     string fileName = (string)dataRow["filename"];
                     string mainName = Path.GetFileNameWithoutExtension(fileName);
                     string extension = Path.GetExtension(fileName);
                     int startIndex = 0;
                     string content = "";
-                    if (InsertInfo.IsFront)
+                    if (InsertInfo.InsertFromFront)
                     {
                         startIndex = InsertInfo.IndexFront.Value;
                         content = InsertInfo.ContentFront;
@@ -47,12 +47,12 @@ namespace Spirit
             finally
             {
                 this.Cursor = Cursors.Default;
-                this.pyxgNR7G7E.Refresh();
+                this.lvFile.Refresh();
             }
         }
         private void btnDelete_Click(object o, EventArgs t)
         {
-            if (IYtIKdTR4m())
+            if (IsFileListEmpty())
                 return;
             FrmDelete frmDelete = new FrmDelete();
             if (frmDelete.ShowDialog() != DialogResult.OK)
@@ -61,7 +61,7 @@ namespace Spirit
             try
             {
                 this.Cursor = Cursors.WaitCursor;
-                foreach (DataRow dataRow in this.vOFgj9ltTk.Rows)
+                foreach (DataRow dataRow in this.dtContext.Rows)
                 {
                     string fileName = (string)dataRow["filename"];
                     string mainName = Path.GetFileNameWithoutExtension(fileName);
@@ -96,31 +96,31 @@ namespace Spirit
             finally
             {
                 this.Cursor = Cursors.Default;
-                this.pyxgNR7G7E.Refresh();
+                this.lvFile.Refresh();
             }
         }
         private void MoveBatch_Click(object o, EventArgs t)
         {
-            if (IYtIKdTR4m())
+            if (IsFileListEmpty())
                 return;
-            FrmBatch frmBatch = new FrmBatch(vOFgj9ltTk);
+            FrmBatch frmBatch = new FrmBatch(dtContext);
             if (frmBatch.ShowDialog() != DialogResult.OK)
                 return;
-            pyxgNR7G7E.Refresh();
+            lvFile.Refresh();
         }
         private void BtnRestore_Click(object o, EventArgs t)
         {
-            if (IYtIKdTR4m())
+            if (IsFileListEmpty())
                 return;
             List<string> newNames = new List<string>();
-            foreach (DataRow dataRow in this.vOFgj9ltTk.Rows)
+            foreach (DataRow dataRow in this.dtContext.Rows)
             {
                 dataRow["status"] = "";
                 string fullName = (string)dataRow["fullname"];
                 string newName = Path.Combine(Path.GetDirectoryName(fullName), (string)dataRow["filename"]).ToLower();
                 newNames.Add(newName);
             }
-            foreach (DataRow dataRow in this.vOFgj9ltTk.Rows)
+            foreach (DataRow dataRow in this.dtContext.Rows)
             {
                 int length = 0;
                 string fullName = (string)dataRow["fullname"];
@@ -135,8 +135,8 @@ namespace Spirit
                 if (length > 1)
                     dataRow["status"] = "重名";
             }
-            this.pyxgNR7G7E.Refresh();
-            int count = vOFgj9ltTk.Select("status = '重名'").Length;
+            this.lvFile.Refresh();
+            int count = dtContext.Select("status = '重名'").Length;
             if (count == 0)
             {
                 MessageBox.Show("没有重名的文件。", "", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
@@ -146,18 +146,18 @@ namespace Spirit
         }
         private void btnRevert_Click(object o, EventArgs t)
         {
-            if (IYtIKdTR4m()) return;
-            foreach (DataRow dataRow in vOFgj9ltTk.Rows)
+            if (IsFileListEmpty()) return;
+            foreach (DataRow dataRow in dtContext.Rows)
             {
                 dataRow["filename"] = dataRow["name"];
             }
-            pyxgNR7G7E.Refresh();
+            lvFile.Refresh();
         }
         private void SortByColA(object o, EventArgs t)
         {
-            if (IYtIKdTR4m())
+            if (IsFileListEmpty())
                 return;
-            if (pyxgNR7G7E.Items.Count == 1)
+            if (lvFile.Items.Count == 1)
             {
                 MessageBox.Show("没有文件，不用排列。", "", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 return;
@@ -167,17 +167,17 @@ namespace Spirit
                 try
                 {
                     Random random = new Random();
-                    DataTable tempTable1 = vOFgj9ltTk.Clone();
-                    int count = vOFgj9ltTk.Rows.Count;
+                    DataTable tempTable1 = dtContext.Clone();
+                    int count = dtContext.Rows.Count;
                     for (int times = count; times > 0; times--)
                     {
                         int index1 = random.Next(0, times);
-                        DataRow dr1 = vOFgj9ltTk.Rows[index1];
+                        DataRow dr1 = dtContext.Rows[index1];
                         tempTable1.ImportRow(dr1);
-                        vOFgj9ltTk.Rows.Remove(dr1);
+                        dtContext.Rows.Remove(dr1);
                     }
-                    vOFgj9ltTk = tempTable1;
-                    pyxgNR7G7E.Refresh();
+                    dtContext = tempTable1;
+                    lvFile.Refresh();
                 }
                 catch (Exception ex)
                 {

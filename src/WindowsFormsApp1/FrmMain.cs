@@ -66,7 +66,7 @@ namespace Spirit
 			this.DropItem4 = new System.Windows.Forms.ToolStripMenuItem();
 			this.ToolSep7 = new System.Windows.Forms.ToolStripSeparator();
 			this.PanOfVideo = new System.Windows.Forms.Panel();
-			this.FileList = new System.Windows.Forms.ListView();
+			this.lvFile = new System.Windows.Forms.ListView();
 			this.RefreshTimes = new System.Windows.Forms.Timer(this.components);
 			this.Menu2Item3 = new System.Windows.Forms.ToolStripMenuItem();
 			this.AppListMenu.SuspendLayout();
@@ -82,21 +82,21 @@ namespace Spirit
             this.reName});
 			this.AppListMenu.Name = "AppListMenu";
 			this.AppListMenu.Size = new System.Drawing.Size(161, 26);
-			this.AppListMenu.Opening += new System.ComponentModel.CancelEventHandler(this.AppListMenu_Opening);
+			this.AppListMenu.Opening += new System.ComponentModel.CancelEventHandler(this.ContextMenu_Opening);
 			// 
 			// reName
 			// 
 			this.reName.Name = "reName";
 			this.reName.Size = new System.Drawing.Size(160, 22);
-			this.reName.Text = "reName";
-			this.reName.Click += new System.EventHandler(this.reName_Click);
+			this.reName.Text = "打开文件所在位置";
+			this.reName.Click += new System.EventHandler(this.OpenFileLocation_Click);
 			// 
 			// StatusLab
 			// 
 			this.StatusLab.Name = "StatusLab";
 			this.StatusLab.Size = new System.Drawing.Size(1048, 17);
 			this.StatusLab.Spring = true;
-			this.StatusLab.Text = "StatusLab";
+			this.StatusLab.Text = "就绪";
 			this.StatusLab.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
 			// 
 			// CountLab
@@ -104,7 +104,7 @@ namespace Spirit
 			this.CountLab.AutoSize = false;
 			this.CountLab.Name = "CountLab";
 			this.CountLab.Size = new System.Drawing.Size(140, 17);
-			this.CountLab.Text = "CountLab";
+			this.CountLab.Text = "0 个文件";
 			this.CountLab.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
 			// 
 			// SS1
@@ -124,14 +124,14 @@ namespace Spirit
             this.Menu4Item1});
 			this.Menu4.Name = "Menu4";
 			this.Menu4.Size = new System.Drawing.Size(61, 21);
-			this.Menu4.Text = "Menu4";
+			this.Menu4.Text = "帮助";
 			// 
 			// Menu4Item1
 			// 
 			this.Menu4Item1.Name = "Menu4Item1";
 			this.Menu4Item1.Size = new System.Drawing.Size(124, 22);
-			this.Menu4Item1.Text = "Menu4Item1";
-			this.Menu4Item1.Click += new System.EventHandler(this.Menu4Item1_Click);
+			this.Menu4Item1.Text = "访问网站";
+			this.Menu4Item1.Click += new System.EventHandler(this.OpenLink_Click);
 			// 
 			// MenuMain
 			// 
@@ -153,14 +153,14 @@ namespace Spirit
             this.Tbt_cw_2});
 			this.Menu1.Name = "Menu1";
 			this.Menu1.Size = new System.Drawing.Size(58, 21);
-			this.Menu1.Text = "Menu1";
+			this.Menu1.Text = "文件";
 			// 
 			// Tbt_cw_2
 			// 
 			this.Tbt_cw_2.Name = "Tbt_cw_2";
 			this.Tbt_cw_2.Size = new System.Drawing.Size(116, 22);
-			this.Tbt_cw_2.Text = "Tbt_cw_2";
-			this.Tbt_cw_2.Click += new System.EventHandler(this.Tbt_cw_2_Click);
+			this.Tbt_cw_2.Text = "退出";
+			this.Tbt_cw_2.Click += new System.EventHandler(this.MenuAction_Click);
 			// 
 			// Menu2
 			// 
@@ -170,8 +170,8 @@ namespace Spirit
             this.Menu2Item3});
 			this.Menu2.Name = "Menu2";
 			this.Menu2.Size = new System.Drawing.Size(59, 21);
-			this.Menu2.Text = "Menu2";
-			this.Menu2.DropDownOpening += new System.EventHandler(this.Menu2_DropDownOpening);
+			this.Menu2.Text = "编辑";
+			this.Menu2.DropDownOpening += new System.EventHandler(this.MenuDropDown_Opening);
 			// 
 			// Menu2Sub
 			// 
@@ -182,28 +182,28 @@ namespace Spirit
             this.Menu2SubMenu});
 			this.Menu2Sub.Name = "Menu2Sub";
 			this.Menu2Sub.Size = new System.Drawing.Size(229, 22);
-			this.Menu2Sub.Text = "Menu2Sub";
+			this.Menu2Sub.Text = "删除字符";
 			// 
 			// Menu2SubItem1
 			// 
 			this.Menu2SubItem1.Name = "Menu2SubItem1";
 			this.Menu2SubItem1.Size = new System.Drawing.Size(180, 22);
-			this.Menu2SubItem1.Text = "Menu2SubItem1";
-			this.Menu2SubItem1.Click += new System.EventHandler(this.Menu2SubItem1_Click);
+			this.Menu2SubItem1.Text = "空格";
+			this.Menu2SubItem1.Click += new System.EventHandler(this.DeleteSpace_Click);
 			// 
 			// Tbt_cw
 			// 
 			this.Tbt_cw.Name = "Tbt_cw";
 			this.Tbt_cw.Size = new System.Drawing.Size(180, 22);
-			this.Tbt_cw.Text = "x1.0";
-			this.Tbt_cw.Click += new System.EventHandler(this.Tbt_cw_Click);
+			this.Tbt_cw.Text = "数字";
+			this.Tbt_cw.Click += new System.EventHandler(this.DeleteNumber_Click);
 			// 
 			// Menu2SubItem3
 			// 
 			this.Menu2SubItem3.Name = "Menu2SubItem3";
 			this.Menu2SubItem3.Size = new System.Drawing.Size(180, 22);
-			this.Menu2SubItem3.Text = "Menu2SubItem3";
-			this.Menu2SubItem3.Click += new System.EventHandler(this.Menu2SubItem3_Click);
+			this.Menu2SubItem3.Text = "中文";
+			this.Menu2SubItem3.Click += new System.EventHandler(this.DeleteChinese_Click);
 			// 
 			// Menu2SubMenu
 			// 
@@ -213,35 +213,35 @@ namespace Spirit
             this.Menu2SubMenuItem3});
 			this.Menu2SubMenu.Name = "Menu2SubMenu";
 			this.Menu2SubMenu.Size = new System.Drawing.Size(180, 22);
-			this.Menu2SubMenu.Text = "Menu2SubMenu";
+			this.Menu2SubMenu.Text = "字母";
 			// 
 			// LBCapyLastFile
 			// 
 			this.LBCapyLastFile.Name = "LBCapyLastFile";
 			this.LBCapyLastFile.Size = new System.Drawing.Size(180, 22);
-			this.LBCapyLastFile.Text = "标记";
-			this.LBCapyLastFile.Click += new System.EventHandler(this.LBCapyLastFile_Click);
+			this.LBCapyLastFile.Text = "小写字母";
+			this.LBCapyLastFile.Click += new System.EventHandler(this.DeleteLowerCase_Click);
 			// 
 			// Menu2SubMenuItem2
 			// 
 			this.Menu2SubMenuItem2.Name = "Menu2SubMenuItem2";
 			this.Menu2SubMenuItem2.Size = new System.Drawing.Size(180, 22);
-			this.Menu2SubMenuItem2.Text = "Menu2SubMenuItem2";
-			this.Menu2SubMenuItem2.Click += new System.EventHandler(this.Menu2SubMenuItem2_Click);
+			this.Menu2SubMenuItem2.Text = "大写字母";
+			this.Menu2SubMenuItem2.Click += new System.EventHandler(this.DeleteUpperCase_Click);
 			// 
 			// Menu2SubMenuItem3
 			// 
 			this.Menu2SubMenuItem3.Name = "Menu2SubMenuItem3";
 			this.Menu2SubMenuItem3.Size = new System.Drawing.Size(180, 22);
-			this.Menu2SubMenuItem3.Text = "Menu2SubMenuItem3";
-			this.Menu2SubMenuItem3.Click += new System.EventHandler(this.Menu2SubMenuItem3_Click);
+			this.Menu2SubMenuItem3.Text = "所有字母";
+			this.Menu2SubMenuItem3.Click += new System.EventHandler(this.DeleteAllLetters_Click);
 			// 
 			// Menu2Item2
 			// 
 			this.Menu2Item2.Name = "Menu2Item2";
 			this.Menu2Item2.Size = new System.Drawing.Size(229, 22);
-			this.Menu2Item2.Text = "Menu2Item2";
-			this.Menu2Item2.Click += new System.EventHandler(this.Menu2Item2_Click);
+			this.Menu2Item2.Text = "随机排序";
+			this.Menu2Item2.Click += new System.EventHandler(this.SortByColA);
 			// 
 			// Menu3
 			// 
@@ -250,21 +250,21 @@ namespace Spirit
             this.LBquickStopTimer});
 			this.Menu3.Name = "Menu3";
 			this.Menu3.Size = new System.Drawing.Size(59, 21);
-			this.Menu3.Text = "Menu3";
+			this.Menu3.Text = "批量";
 			// 
 			// state_0
 			// 
 			this.state_0.Name = "state_0";
 			this.state_0.Size = new System.Drawing.Size(220, 22);
-			this.state_0.Text = "state_0";
-			this.state_0.Click += new System.EventHandler(this.state_0_Click);
+			this.state_0.Text = "批量选择文件夹";
+			this.state_0.Click += new System.EventHandler(this.btnout_Click);
 			// 
 			// LBquickStopTimer
 			// 
 			this.LBquickStopTimer.Name = "LBquickStopTimer";
 			this.LBquickStopTimer.Size = new System.Drawing.Size(220, 22);
-			this.LBquickStopTimer.Text = "停止计时";
-			this.LBquickStopTimer.Click += new System.EventHandler(this.LBquickStopTimer_Click);
+			this.LBquickStopTimer.Text = "批量选择文件";
+			this.LBquickStopTimer.Click += new System.EventHandler(this.bbatchfile_Click);
 			// 
 			// ToolMain
 			// 
@@ -307,10 +307,10 @@ namespace Spirit
 			this.LBcheckFiles.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.LBcheckFiles.Name = "LBcheckFiles";
 			this.LBcheckFiles.Size = new System.Drawing.Size(60, 37);
-			this.LBcheckFiles.Text = "全选";
+			this.LBcheckFiles.Text = "添加文件";
 			this.LBcheckFiles.TextAlign = System.Drawing.ContentAlignment.BottomCenter;
 			this.LBcheckFiles.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
-			this.LBcheckFiles.Click += new System.EventHandler(this.LBcheckFiles_Click);
+			this.LBcheckFiles.Click += new System.EventHandler(this.files_Click);
 			// 
 			// ToolBtn2
 			// 
@@ -318,10 +318,10 @@ namespace Spirit
 			this.ToolBtn2.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.ToolBtn2.Name = "ToolBtn2";
 			this.ToolBtn2.Size = new System.Drawing.Size(60, 37);
-			this.ToolBtn2.Text = "ToolBtn2";
+			this.ToolBtn2.Text = "添加文件夹";
 			this.ToolBtn2.TextAlign = System.Drawing.ContentAlignment.BottomCenter;
 			this.ToolBtn2.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
-			this.ToolBtn2.Click += new System.EventHandler(this.ToolBtn2_Click);
+			this.ToolBtn2.Click += new System.EventHandler(this.hFolder_Click);
 			// 
 			// ToolBtn3
 			// 
@@ -329,10 +329,10 @@ namespace Spirit
 			this.ToolBtn3.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.ToolBtn3.Name = "ToolBtn3";
 			this.ToolBtn3.Size = new System.Drawing.Size(60, 37);
-			this.ToolBtn3.Text = "ToolBtn3";
+			this.ToolBtn3.Text = "含子文件夹";
 			this.ToolBtn3.TextAlign = System.Drawing.ContentAlignment.BottomCenter;
 			this.ToolBtn3.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
-			this.ToolBtn3.Click += new System.EventHandler(this.ToolBtn3_Click);
+			this.ToolBtn3.Click += new System.EventHandler(this.fFolder_Click);
 			// 
 			// ToolSep1
 			// 
@@ -346,9 +346,9 @@ namespace Spirit
 			this.ToolBtn4.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.ToolBtn4.Name = "ToolBtn4";
 			this.ToolBtn4.Size = new System.Drawing.Size(60, 37);
-			this.ToolBtn4.Text = "ToolBtn4";
+			this.ToolBtn4.Text = "前后缀";
 			this.ToolBtn4.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
-			this.ToolBtn4.Click += new System.EventHandler(this.ToolBtn4_Click);
+			this.ToolBtn4.Click += new System.EventHandler(this.Fix_Click);
 			// 
 			// ToolBtn5
 			// 
@@ -357,9 +357,9 @@ namespace Spirit
 			this.ToolBtn5.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.ToolBtn5.Name = "ToolBtn5";
 			this.ToolBtn5.Size = new System.Drawing.Size(60, 37);
-			this.ToolBtn5.Text = "ToolBtn5";
+			this.ToolBtn5.Text = "替换";
 			this.ToolBtn5.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
-			this.ToolBtn5.Click += new System.EventHandler(this.ToolBtn5_Click);
+			this.ToolBtn5.Click += new System.EventHandler(this.Replace_Click);
 			// 
 			// ToolBtn6
 			// 
@@ -368,9 +368,9 @@ namespace Spirit
 			this.ToolBtn6.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.ToolBtn6.Name = "ToolBtn6";
 			this.ToolBtn6.Size = new System.Drawing.Size(60, 37);
-			this.ToolBtn6.Text = "ToolBtn6";
+			this.ToolBtn6.Text = "编号";
 			this.ToolBtn6.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
-			this.ToolBtn6.Click += new System.EventHandler(this.ToolBtn6_Click);
+			this.ToolBtn6.Click += new System.EventHandler(this.Num_Click);
 			// 
 			// ToolSep2
 			// 
@@ -384,9 +384,9 @@ namespace Spirit
 			this.ToolBtn7.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.ToolBtn7.Name = "ToolBtn7";
 			this.ToolBtn7.Size = new System.Drawing.Size(60, 37);
-			this.ToolBtn7.Text = "ToolBtn7";
+			this.ToolBtn7.Text = "插入";
 			this.ToolBtn7.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
-			this.ToolBtn7.Click += new System.EventHandler(this.ToolBtn7_Click);
+			this.ToolBtn7.Click += new System.EventHandler(this.btnInsert_Click);
 			// 
 			// ToolBtn8
 			// 
@@ -395,9 +395,9 @@ namespace Spirit
 			this.ToolBtn8.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.ToolBtn8.Name = "ToolBtn8";
 			this.ToolBtn8.Size = new System.Drawing.Size(60, 37);
-			this.ToolBtn8.Text = "ToolBtn8";
+			this.ToolBtn8.Text = "删除";
 			this.ToolBtn8.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
-			this.ToolBtn8.Click += new System.EventHandler(this.ToolBtn8_Click);
+			this.ToolBtn8.Click += new System.EventHandler(this.btnDelete_Click);
 			// 
 			// loadDowner
 			// 
@@ -406,9 +406,9 @@ namespace Spirit
 			this.loadDowner.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.loadDowner.Name = "loadDowner";
 			this.loadDowner.Size = new System.Drawing.Size(60, 37);
-			this.loadDowner.Text = "loadDowner";
+			this.loadDowner.Text = "大小写";
 			this.loadDowner.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
-			this.loadDowner.Click += new System.EventHandler(this.loadDowner_Click);
+			this.loadDowner.Click += new System.EventHandler(this.ChangeCase_Click);
 			// 
 			// ToolBtn10
 			// 
@@ -417,9 +417,9 @@ namespace Spirit
 			this.ToolBtn10.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.ToolBtn10.Name = "ToolBtn10";
 			this.ToolBtn10.Size = new System.Drawing.Size(60, 37);
-			this.ToolBtn10.Text = "ToolBtn10";
+			this.ToolBtn10.Text = "扩展名";
 			this.ToolBtn10.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
-			this.ToolBtn10.Click += new System.EventHandler(this.ToolBtn10_Click);
+			this.ToolBtn10.Click += new System.EventHandler(this.ChangeExtension_Click);
 			// 
 			// ToolSep3
 			// 
@@ -433,9 +433,9 @@ namespace Spirit
 			this.LBSpeed.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.LBSpeed.Name = "LBSpeed";
 			this.LBSpeed.Size = new System.Drawing.Size(60, 37);
-			this.LBSpeed.Text = "快进";
+			this.LBSpeed.Text = "随机名称";
 			this.LBSpeed.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
-			this.LBSpeed.Click += new System.EventHandler(this.LBSpeed_Click);
+			this.LBSpeed.Click += new System.EventHandler(this.RandomRename_Click);
 			// 
 			// ToolBtn12
 			// 
@@ -444,9 +444,9 @@ namespace Spirit
 			this.ToolBtn12.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.ToolBtn12.Name = "ToolBtn12";
 			this.ToolBtn12.Size = new System.Drawing.Size(60, 37);
-			this.ToolBtn12.Text = "ToolBtn12";
+			this.ToolBtn12.Text = "自定义替换";
 			this.ToolBtn12.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
-			this.ToolBtn12.Click += new System.EventHandler(this.ToolBtn12_Click);
+			this.ToolBtn12.Click += new System.EventHandler(this.BatchCustom_Click);
 			// 
 			// ToolSep4
 			// 
@@ -460,9 +460,9 @@ namespace Spirit
 			this.Tbt_Fw.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.Tbt_Fw.Name = "Tbt_Fw";
 			this.Tbt_Fw.Size = new System.Drawing.Size(60, 37);
-			this.Tbt_Fw.Text = "Tbt_Fw";
+			this.Tbt_Fw.Text = "批量替换";
 			this.Tbt_Fw.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
-			this.Tbt_Fw.Click += new System.EventHandler(this.Tbt_Fw_Click);
+			this.Tbt_Fw.Click += new System.EventHandler(this.btnreplacein_Click);
 			// 
 			// ToolBtn14
 			// 
@@ -471,9 +471,9 @@ namespace Spirit
 			this.ToolBtn14.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.ToolBtn14.Name = "ToolBtn14";
 			this.ToolBtn14.Size = new System.Drawing.Size(60, 37);
-			this.ToolBtn14.Text = "ToolBtn14";
+			this.ToolBtn14.Text = "导入";
 			this.ToolBtn14.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
-			this.ToolBtn14.Click += new System.EventHandler(this.ToolBtn14_Click);
+			this.ToolBtn14.Click += new System.EventHandler(this.ImportNames_Click);
 			// 
 			// ToolSep5
 			// 
@@ -487,9 +487,9 @@ namespace Spirit
 			this.ToolBtn15.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.ToolBtn15.Name = "ToolBtn15";
 			this.ToolBtn15.Size = new System.Drawing.Size(60, 37);
-			this.ToolBtn15.Text = "ToolBtn15";
+			this.ToolBtn15.Text = "还原";
 			this.ToolBtn15.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
-			this.ToolBtn15.Click += new System.EventHandler(this.ToolBtn15_Click);
+			this.ToolBtn15.Click += new System.EventHandler(this.btnRevert_Click);
 			// 
 			// ToolBtn16
 			// 
@@ -498,9 +498,9 @@ namespace Spirit
 			this.ToolBtn16.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.ToolBtn16.Name = "ToolBtn16";
 			this.ToolBtn16.Size = new System.Drawing.Size(60, 37);
-			this.ToolBtn16.Text = "ToolBtn16";
+			this.ToolBtn16.Text = "检查重名";
 			this.ToolBtn16.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
-			this.ToolBtn16.Click += new System.EventHandler(this.ToolBtn16_Click);
+			this.ToolBtn16.Click += new System.EventHandler(this.BtnRestore_Click);
 			// 
 			// ToolSep6
 			// 
@@ -514,9 +514,9 @@ namespace Spirit
 			this.ToolBtn17.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.ToolBtn17.Name = "ToolBtn17";
 			this.ToolBtn17.Size = new System.Drawing.Size(60, 37);
-			this.ToolBtn17.Text = "ToolBtn17";
+			this.ToolBtn17.Text = "开始更名";
 			this.ToolBtn17.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
-			this.ToolBtn17.Click += new System.EventHandler(this.ToolBtn17_Click);
+			this.ToolBtn17.Click += new System.EventHandler(this.MoveBatch_Click);
 			// 
 			// ToolDrop
 			// 
@@ -529,7 +529,7 @@ namespace Spirit
 			this.ToolDrop.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.ToolDrop.Name = "ToolDrop";
 			this.ToolDrop.Size = new System.Drawing.Size(69, 37);
-			this.ToolDrop.Text = "ToolDrop";
+			this.ToolDrop.Text = "导出";
 			this.ToolDrop.TextAlign = System.Drawing.ContentAlignment.BottomCenter;
 			this.ToolDrop.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
 			// 
@@ -537,29 +537,29 @@ namespace Spirit
 			// 
 			this.DropItem1.Name = "DropItem1";
 			this.DropItem1.Size = new System.Drawing.Size(277, 22);
-			this.DropItem1.Text = "DropItem1";
-			this.DropItem1.Click += new System.EventHandler(this.DropItem1_Click);
+			this.DropItem1.Text = "名称(含扩展名)";
+			this.DropItem1.Click += new System.EventHandler(this.ExportNameWithExtension_Click);
 			// 
 			// DropItem2
 			// 
 			this.DropItem2.Name = "DropItem2";
 			this.DropItem2.Size = new System.Drawing.Size(277, 22);
-			this.DropItem2.Text = "DropItem2";
-			this.DropItem2.Click += new System.EventHandler(this.DropItem2_Click);
+			this.DropItem2.Text = "名称(不含扩展名)";
+			this.DropItem2.Click += new System.EventHandler(this.ExportNameWithoutExtension_Click);
 			// 
 			// DropItem3
 			// 
 			this.DropItem3.Name = "DropItem3";
 			this.DropItem3.Size = new System.Drawing.Size(277, 22);
-			this.DropItem3.Text = "DropItem3";
-			this.DropItem3.Click += new System.EventHandler(this.DropItem3_Click);
+			this.DropItem3.Text = "路径和名称(含扩展名)";
+			this.DropItem3.Click += new System.EventHandler(this.ExportPathAndNameWithExtension_Click);
 			// 
 			// DropItem4
 			// 
 			this.DropItem4.Name = "DropItem4";
 			this.DropItem4.Size = new System.Drawing.Size(277, 22);
-			this.DropItem4.Text = "DropItem4";
-			this.DropItem4.Click += new System.EventHandler(this.DropItem4_Click);
+			this.DropItem4.Text = "路径和名称(不含扩展名)";
+			this.DropItem4.Click += new System.EventHandler(this.ExportPathAndNameWithoutExtension_Click);
 			// 
 			// ToolSep7
 			// 
@@ -568,7 +568,7 @@ namespace Spirit
 			// 
 			// PanOfVideo
 			// 
-			this.PanOfVideo.Controls.Add(this.FileList);
+			this.PanOfVideo.Controls.Add(this.lvFile);
 			this.PanOfVideo.Dock = System.Windows.Forms.DockStyle.Fill;
 			this.PanOfVideo.Location = new System.Drawing.Point(0, 65);
 			this.PanOfVideo.Name = "PanOfVideo";
@@ -578,27 +578,27 @@ namespace Spirit
 			// 
 			// FileList
 			// 
-			this.FileList.ContextMenuStrip = this.AppListMenu;
-			this.FileList.Dock = System.Windows.Forms.DockStyle.Fill;
-			this.FileList.Font = new System.Drawing.Font("华文中宋", 11F);
-			this.FileList.Location = new System.Drawing.Point(5, 0);
-			this.FileList.Name = "FileList";
-			this.FileList.Size = new System.Drawing.Size(1193, 515);
-			this.FileList.TabIndex = 1;
-			this.FileList.UseCompatibleStateImageBehavior = false;
+			this.lvFile.ContextMenuStrip = this.AppListMenu;
+			this.lvFile.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.lvFile.Font = new System.Drawing.Font("华文中宋", 11F);
+			this.lvFile.Location = new System.Drawing.Point(5, 0);
+			this.lvFile.Name = "FileList";
+			this.lvFile.Size = new System.Drawing.Size(1193, 515);
+			this.lvFile.TabIndex = 1;
+			this.lvFile.UseCompatibleStateImageBehavior = false;
 			// 
 			// RefreshTimes
 			// 
 			this.RefreshTimes.Enabled = true;
 			this.RefreshTimes.Interval = 1000;
-			this.RefreshTimes.Tick += new System.EventHandler(this.RefreshTimes_Tick);
+			this.RefreshTimes.Tick += new System.EventHandler(this.timer1_Tick);
 			// 
 			// Menu2Item3
 			// 
 			this.Menu2Item3.Name = "Menu2Item3";
 			this.Menu2Item3.Size = new System.Drawing.Size(229, 22);
-			this.Menu2Item3.Text = "Menu2Item3";
-			this.Menu2Item3.Click += new System.EventHandler(this.Menu2Item3_Click);
+			this.Menu2Item3.Text = "清空列表";
+			this.Menu2Item3.Click += new System.EventHandler(this.Clear_Click);
 			// 
 			// FrmMain
 			// 
@@ -614,7 +614,7 @@ namespace Spirit
 			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
 			this.Text = "文件名精灵2.0";
 			this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.FrmMain_FormClosing);
-			this.Load += new System.EventHandler(this.FrmMain_Load);
+			this.Load += new System.EventHandler(this.Form1_Load);
 			this.AppListMenu.ResumeLayout(false);
 			this.SS1.ResumeLayout(false);
 			this.SS1.PerformLayout();

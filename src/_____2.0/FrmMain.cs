@@ -16,7 +16,7 @@ namespace Spirit
     {
         private void RandomRename_Click(object o, EventArgs t)
         {//批量更名
-            if (IYtIKdTR4m())
+            if (IsFileListEmpty())
                 return;
             FrmRandom 随机窗体 = new FrmRandom();
             if (随机窗体.ShowDialog() != DialogResult.OK)
@@ -25,32 +25,32 @@ namespace Spirit
             {
                 Cursor = Cursors.WaitCursor;
                 List<string> 存在文件 = new List<string>();
-                foreach (DataRow 行 in vOFgj9ltTk.Rows)
+                foreach (DataRow 行 in dtContext.Rows)
                 {
-                    string 文件路径 = ((string)行[wiHUR8m6lHnRvHdJyhs(8956)]);
+                    string 文件路径 = ((string)行["fullname"]);
                     存在文件.Add(文件路径.Trim().ToLower());
                 }
-                RandomInfo 随机设置 = (RandomInfo)uUH9yxb8m3dGgnNvgZO(随机窗体);
-                int 数值1 = 随机设置.Ea6mMFPVpL;
-                int 数值2 = 随机设置.KFCmOkJXVZ;
-                bool 选项1 = 随机设置.VM2mycvabn;
-                bool 选项2 = 随机设置.M54maGPHu3;
-                bool 保留现有名称 = 随机设置.dPxmo1O435;
-                bool 选项3 = 随机设置.p2ZmtZdaHm;
-                bool 重命名为时间 = 随机设置.X81mRRL8Vb;
-                string 统一单词 = 随机设置.fi3mDfQlsd;
+                RandomInfo 随机设置 = (RandomInfo)随机窗体.RandomInfo;
+                int 数值1 = 随机设置.Minimun;
+                int 数值2 = 随机设置.Maximum;
+                bool 选项1 = 随机设置.LowerCase;
+                bool 选项2 = 随机设置.UpperCase;
+                bool 保留现有名称 = 随机设置.Chinese;
+                bool 选项3 = 随机设置.Number;
+                bool 重命名为时间 = 随机设置.Custom;
+                string 统一单词 = 随机设置.Defined;
                 int 更名数量 = 0;
-                foreach (DataRow 行 in vOFgj9ltTk.Rows)
+                foreach (DataRow 行 in dtContext.Rows)
                 {
-                    string 原路径 = ((string)行[wiHUR8m6lHnRvHdJyhs(8956)]).ToLower();
+                    string 原路径 = ((string)行["fullname"]).ToLower();
                     string 文件扩展名 = Path.GetExtension(原路径);
-                    string 文件名 = (string)BZUxTobpmo1ybUgPXgY(数值1, 数值2, 选项1, 选项2, 选项3, 保留现有名称, 重命名为时间, 统一单词);
+                    string 文件名 = (string)RandomFileName.Random(数值1, 数值2, 选项1, 选项2, 选项3, 保留现有名称, 重命名为时间, 统一单词);
                     string 新文件名 = 文件名 + 文件扩展名;
                     string 新路径 = Path.Combine(Path.GetDirectoryName(原路径), 新文件名).ToLower();
                     int 尝试次数 = 0;
                     while (存在文件.Contains(新路径))
                     {
-                        文件名 = (string)BZUxTobpmo1ybUgPXgY(数值1, 数值2, 选项1, 选项2, 选项3, 保留现有名称, 重命名为时间, 统一单词);
+                        文件名 = (string)RandomFileName.Random(数值1, 数值2, 选项1, 选项2, 选项3, 保留现有名称, 重命名为时间, 统一单词);
                         新文件名 = 文件名 + 文件扩展名;
                         新路径 = Path.Combine(Path.GetDirectoryName(原路径), 新文件名).ToLower();
                         尝试次数++;
@@ -61,24 +61,24 @@ namespace Spirit
                     }
                     if (尝试次数 == 10000)
                     {
-                        行[wiHUR8m6lHnRvHdJyhs(8988)] = wiHUR8m6lHnRvHdJyhs(9552);
+                        行["status"] = "没有可用的随机名称";
                         continue;
                     }
                     更名数量++;
                     存在文件.Add(新路径);
-                    行[wiHUR8m6lHnRvHdJyhs(64)] = 新文件名;
-                    行[wiHUR8m6lHnRvHdJyhs(8988)] = "";
+                    行["filename"] = 新文件名;
+                    行["status"] = "";
                 }
-                pyxgNR7G7E.Refresh();
-                if (!(更名数量 == pyxgNR7G7E.Items.Count))
+                lvFile.Refresh();
+                if (!(更名数量 == lvFile.Items.Count))
                 {
-                    MessageBox.Show(wiHUR8m6lHnRvHdJyhs(9564), wiHUR8m6lHnRvHdJyhs(6874), 
+                    MessageBox.Show("部分文件没有得到不重复的随机名称。", "提示", 
                         MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 }
             }
             catch (Exception 异常)
             {
-                MessageBox.Show(异常.Message, wiHUR8m6lHnRvHdJyhs(6874),
+                MessageBox.Show(异常.Message, "提示",
                     MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
             }
             finally
@@ -109,20 +109,20 @@ namespace Spirit
 
         private void ExportNames(FileNameStyle o)
         {
-            if (IYtIKdTR4m())
+            if (IsFileListEmpty())
                 return;
             SaveFileDialog 保存对话框 = new SaveFileDialog();
-            保存对话框.Filter = wiHUR8m6lHnRvHdJyhs(6804);
+            保存对话框.Filter = "文本文件(*.txt)|*.txt";
             if (保存对话框.ShowDialog() != DialogResult.OK)
                 return;
             try
             {
                 StringBuilder 导出内容;
                 导出内容 = new StringBuilder();
-                foreach (DataRow 行 in vOFgj9ltTk.Rows)
+                foreach (DataRow 行 in dtContext.Rows)
                 {
-                    string 文件路径 = ((string)行[wiHUR8m6lHnRvHdJyhs(8956)]);
-                    string 文件名 = ((string)行[wiHUR8m6lHnRvHdJyhs(8968)]);
+                    string 文件路径 = ((string)行["fullname"]);
+                    string 文件名 = ((string)行["filename"]);
                     string 无扩展名 = Path.GetFileNameWithoutExtension(文件名);
                     string 导出名称 = "";
                     switch (o)
@@ -131,10 +131,10 @@ namespace Spirit
                             导出名称 = 无扩展名;
                             break;
                         case FileNameStyle.PathAndNameWithExtension:
-                            导出名称 = Path.Combine(文件路径, 文件名);
+                            导出名称 = Path.Combine(Path.GetDirectoryName(文件路径), 文件名);
                             break;
                         case FileNameStyle.PathAndNameWithoutExtension:
-                            导出名称 = Path.Combine(文件路径, 无扩展名);
+                            导出名称 = Path.Combine(Path.GetDirectoryName(文件路径), 无扩展名);
                             break;
                         case FileNameStyle.NameWithExtension:
                             导出名称 = 文件名;
@@ -145,35 +145,35 @@ namespace Spirit
                     }
                     导出内容.AppendLine(导出名称);
                 }
-                File.WriteAllText(保存对话框.FileName, 导出内容.ToString().Trim(), Encoding.GetEncoding(wiHUR8m6lHnRvHdJyhs(302)));
-                MessageBox.Show(wiHUR8m6lHnRvHdJyhs(9616), wiHUR8m6lHnRvHdJyhs(6874), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                File.WriteAllText(保存对话框.FileName, 导出内容.ToString().Trim(), Encoding.GetEncoding("GB2312"));
+                MessageBox.Show("导出完成。", "提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             }
             catch (Exception 异常)
             {
-                MessageBox.Show(异常.Message, wiHUR8m6lHnRvHdJyhs(6874), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                MessageBox.Show(异常.Message, "提示", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
             }
         }
 
         private void ImportNames_Click(object o, EventArgs t)
         {//导入新文件名
-            if(IYtIKdTR4m())
+            if(IsFileListEmpty())
                 return;
 
-            FrmImport 导入窗体 = new FrmImport(pyxgNR7G7E.Items.Count);
+            FrmImport 导入窗体 = new FrmImport(lvFile.Items.Count);
             if (导入窗体.ShowDialog() != DialogResult.OK)
                 return;
             string[] 导入文件;
-            导入文件 = (string[])A8L7v1bDc0XMXxhNsyV(导入窗体);
-            for (int i = 0; i < vOFgj9ltTk.Rows.Count; i = i + 1)
+            导入文件 = (string[])导入窗体.FileNames;
+            for (int i = 0; i < dtContext.Rows.Count; i = i + 1)
             {
-                vOFgj9ltTk.Rows[i][wiHUR8m6lHnRvHdJyhs(64)] = 导入文件[i];
+                dtContext.Rows[i]["filename"] = 导入文件[i];
             }
-            pyxgNR7G7E.Refresh();
+            lvFile.Refresh();
         }
 
         private void FrmMain_FormClosing(object o, FormClosingEventArgs t)
         {//关闭前确认
-            if (MessageBox.Show(wiHUR8m6lHnRvHdJyhs(9628), wiHUR8m6lHnRvHdJyhs(6874), MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes)
+            if (MessageBox.Show("确定要退出文件名精灵吗？", "提示", MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes)
             {
                 t.Cancel = true;
                 return;
@@ -182,22 +182,22 @@ namespace Spirit
 
         private void Clear_Click(object o, EventArgs t)
         {//清除
-            vOFgj9ltTk.Rows.Clear();
-            pyxgNR7G7E.VirtualListSize = 0;
-            pyxgNR7G7E.Refresh();
-            KXFgRibJNx.Text = wiHUR8m6lHnRvHdJyhs(9676);
+            dtContext.Rows.Clear();
+            lvFile.VirtualListSize = 0;
+            lvFile.Refresh();
+            CountLab.Text = "0 个文件";
         }
 
         private void MenuAction_Click(object o, EventArgs t)
         {
-            HYwZLpbxLxuogCEEInO();
+            Application.Exit();
         }
 
         private void OpenLink_Click(object o, EventArgs t)
         {
             try
             {
-                Process.Start(wiHUR8m6lHnRvHdJyhs(9690));
+                Process.Start("http://www.spirit.example/");
             }
             catch
             {
@@ -206,34 +206,34 @@ namespace Spirit
 
         private void ContextMenu_Opening(object o, System.ComponentModel.CancelEventArgs t)
         {
-            Akygee6kox.Enabled = pyxgNR7G7E.SelectedIndices.Count != 0;
+            reName.Enabled = lvFile.SelectedIndices.Count != 0;
         }
 
         private void OpenFileLocation_Click(object o, EventArgs t)
         {//查看文件目录
-            if (pyxgNR7G7E.SelectedIndices.Count == 0)
+            if (lvFile.SelectedIndices.Count == 0)
             {
                 return;
             }
-            ListViewItem 选中项 = pyxgNR7G7E.Items[pyxgNR7G7E.SelectedIndices[0]];
+            ListViewItem 选中项 = lvFile.Items[lvFile.SelectedIndices[0]];
             DataRow 行 = (DataRow)选中项.Tag;
-            Process.Start(wiHUR8m6lHnRvHdJyhs(7006), wiHUR8m6lHnRvHdJyhs(9736) +
-                ((string)行[wiHUR8m6lHnRvHdJyhs(8956)]));
+            Process.Start("explorer.exe", "/select," +
+                ((string)行["fullname"]));
         }
 
         private void DeleteCharacters(DeleteType o)
         {//按类型删除字符
             try
             {
-                if (IYtIKdTR4m())
+                if (IsFileListEmpty())
                     return;
                 Cursor = Cursors.WaitCursor;
-                DYPoQ0bCejs5IxjB51Y(vOFgj9ltTk, o);
-                pyxgNR7G7E.Refresh();
+                DeleteCharacter.Delete(dtContext, o);
+                lvFile.Refresh();
             }
             catch (Exception 异常)
             {
-                MessageBox.Show(异常.Message, wiHUR8m6lHnRvHdJyhs(6874),
+                MessageBox.Show(异常.Message, "提示",
                     MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
             }
             finally
@@ -274,19 +274,19 @@ namespace Spirit
 
         private void BatchCustom_Click(object o, EventArgs t)//自定义文件名
         {
-            FrmBatchCustom 自定义窗体 = new FrmBatchCustom(vOFgj9ltTk);
+            FrmBatchCustom 自定义窗体 = new FrmBatchCustom(dtContext);
             if (自定义窗体.ShowDialog() != DialogResult.OK)
             {
                 return;
             }
-            pyxgNR7G7E.Refresh();
+            lvFile.Refresh();
         }
 
         private void MenuDropDown_Opening(object o, EventArgs t)
         {
-            T47UgmTYkf.Enabled = pyxgNR7G7E.Items.Count != 0;
-            CUFUYFAnEG.Enabled = pyxgNR7G7E.Items.Count != 0;
-            LlKgQQgw5a.Enabled = pyxgNR7G7E.Items.Count != 0;
+            Menu2Sub.Enabled = lvFile.Items.Count != 0;
+            Menu2Item2.Enabled = lvFile.Items.Count != 0;
+            Menu2Item3.Enabled = lvFile.Items.Count != 0;
         }
     }
 }

@@ -12,6 +12,15 @@ namespace ProtectionRuntime
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static void InitializeInstance(object instance)
+        {
+            if (initialized)
+                return;
+            initialized = true;
+            Initialize();
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
         public ProtectionStub()
         {
             InitializeInstance(this);

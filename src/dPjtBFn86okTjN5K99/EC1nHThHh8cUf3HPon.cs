@@ -28,6 +28,11 @@ namespace MetadataRuntime
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static void InitializeInstance(object instance)
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
         static MetadataTokenResolver()
         {
             moduleHandle = GetModuleHandle(((object[])GetModules(TypeOf(typeof(MetadataTokenResolver).TypeHandle).Assembly))[0]);

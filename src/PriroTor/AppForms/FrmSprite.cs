@@ -7,7 +7,7 @@ namespace Spirit
 
         private void Fix_Click(object sender, EventArgs e)
         {
-            if (this.IsListEmpty())
+            if (this.IsFileListEmpty())
             {
                 return;
             }
@@ -16,14 +16,14 @@ namespace Spirit
             {
                 return;
             }
-            PriroTor.Setting.FixsInfo fixs = dialog.Fixs;
+            PriroTor.Setting.FixsInfo fixs = dialog.FixsInfo;
 
             try
             {
                 this.Cursor = System.Windows.Forms.Cursors.WaitCursor;
                 string prefix = fixs.Prefix;
                 string suffix = fixs.Suffix;
-                foreach (System.Data.DataRow row in this.dataTable.Rows)
+                foreach (System.Data.DataRow row in this.dtContext.Rows)
                 {
                     string file = row[PriroTor.Utils.CommonUtils.KeyFile].ToString();
                     string fileName = System.IO.Path.GetFileNameWithoutExtension(file);
@@ -41,7 +41,7 @@ namespace Spirit
             finally
             {
                 this.Cursor = System.Windows.Forms.Cursors.Default;
-                this.listView.Refresh();
+                this.lvFile.Refresh();
             }
         }
 
@@ -51,7 +51,7 @@ namespace Spirit
 
         private void Replace_Click(object sender, EventArgs e)
         {
-            if (this.IsListEmpty())
+            if (this.IsFileListEmpty())
             {
                 return;
             }
@@ -63,25 +63,25 @@ namespace Spirit
                 return;
             }
 
-            var info = frm.replaceInfo;
+            var info = frm.ReplaceInfo;
 
             try
             {
                 this.Cursor = System.Windows.Forms.Cursors.WaitCursor;
 
-                string pattern = info.Pattern;
-                string replacement = info.Replacement;
+                string pattern = info.Find;
+                string replacement = info.Replace;
 
-                foreach (System.Data.DataRow row in this.dataTable.Rows)
+                foreach (System.Data.DataRow row in this.dtContext.Rows)
                 {
                     string input = row[PriroTor.Utils.CommonUtils.KeyFile].ToString();
                     string fileName = System.IO.Path.GetFileNameWithoutExtension(input);
                     string extension = System.IO.Path.GetExtension(input);
                     string result;
 
-                    if (info.UseRegex)
+                    if (info.Regex)
                     {
-                        if (info.MatchCase)
+                        if (info.Case)
                         {
                             result = System.Text.RegularExpressions.Regex.Replace(fileName, pattern, replacement);
                         }
@@ -92,7 +92,7 @@ namespace Spirit
                     }
                     else
                     {
-                        if (info.MatchCase)
+                        if (info.Case)
                         {
                             result = System.Text.RegularExpressions.Regex.Replace(fileName, System.Text.RegularExpressions.Regex.Escape(pattern), replacement);
                         }
@@ -107,7 +107,7 @@ namespace Spirit
             finally
             {
                 this.Cursor = System.Windows.Forms.Cursors.Default;
-                this.listView.Refresh();
+                this.lvFile.Refresh();
             }
         }
 
@@ -117,7 +117,7 @@ namespace Spirit
 
         private void Num_Click(object sender, EventArgs e)
         {
-            if (this.IsListEmpty())
+            if (this.IsFileListEmpty())
             {
                 return;
             }
@@ -126,19 +126,19 @@ namespace Spirit
             {
                 return;
             }
-            var info = frm.numInfo;
+            var info = frm.NumInfo;
             int num = info.Start.Value;
             try
             {
                 this.Cursor = System.Windows.Forms.Cursors.WaitCursor;
                 if (info.Style == PriroTor.Model.NumStyle.NumAndOldName)
                 {
-                    foreach (System.Data.DataRow row in this.dataTable.Rows)
+                    foreach (System.Data.DataRow row in this.dtContext.Rows)
                     {
                         string rawFile = row[PriroTor.Utils.CommonUtils.KeyFile].ToString();
                         string fileName = System.IO.Path.GetFileNameWithoutExtension(rawFile);
                         string extension = System.IO.Path.GetExtension(rawFile);
-                        string strNum = PriroTor.Utils.CommonUtils.FormatIndex(num, info.Bits, info.Sep);
+                        string strNum = PriroTor.Utils.CommonUtils.FormatIndex(num, info.Bits, info.Addition);
                         string result = strNum + fileName + extension;
                         row[PriroTor.Utils.CommonUtils.KeyFile] = result;
                         num += info.Increment.Value;
@@ -146,12 +146,12 @@ namespace Spirit
                 }
                 else if (info.Style == PriroTor.Model.NumStyle.OldNameAndNum)
                 {
-                    foreach (System.Data.DataRow row in this.dataTable.Rows)
+                    foreach (System.Data.DataRow row in this.dtContext.Rows)
                     {
                         string rawFile = row[PriroTor.Utils.CommonUtils.KeyFile].ToString();
                         string fileName = System.IO.Path.GetFileNameWithoutExtension(rawFile);
                         string extension = System.IO.Path.GetExtension(rawFile);
-                        string strNum = PriroTor.Utils.CommonUtils.FormatIndex(num, info.Bits, info.Sep);
+                        string strNum = PriroTor.Utils.CommonUtils.FormatIndex(num, info.Bits, info.Addition);
                         string result = fileName + strNum + extension;
                         row[PriroTor.Utils.CommonUtils.KeyFile] = result;
                         num += info.Increment.Value;
@@ -159,36 +159,36 @@ namespace Spirit
                 }
                 else if (info.Style == PriroTor.Model.NumStyle.NewNameAndNum)
                 {
-                    foreach (System.Data.DataRow row in this.dataTable.Rows)
+                    foreach (System.Data.DataRow row in this.dtContext.Rows)
                     {
                         string rawFile = row[PriroTor.Utils.CommonUtils.KeyFile].ToString();
-                        string strNum = PriroTor.Utils.CommonUtils.FormatIndex(num, info.Bits, info.Sep);
-                        string result = info.Rename + strNum + System.IO.Path.GetExtension(rawFile);
+                        string strNum = PriroTor.Utils.CommonUtils.FormatIndex(num, info.Bits, info.Addition);
+                        string result = info.NewNameAndNum + strNum + System.IO.Path.GetExtension(rawFile);
                         row[PriroTor.Utils.CommonUtils.KeyFile] = result;
                         num += info.Increment.Value;
                     }
                 }
                 else if (info.Style == PriroTor.Model.NumStyle.NumAndNewName)
                 {
-                    foreach (System.Data.DataRow row in this.dataTable.Rows)
+                    foreach (System.Data.DataRow row in this.dtContext.Rows)
                     {
-                        string strNum = PriroTor.Utils.CommonUtils.FormatIndex(num, info.Bits, info.Sep);
+                        string strNum = PriroTor.Utils.CommonUtils.FormatIndex(num, info.Bits, info.Addition);
                         string rawFile = row[PriroTor.Utils.CommonUtils.KeyFile].ToString();
-                        string result = strNum + info.NewName + System.IO.Path.GetExtension(rawFile);
+                        string result = strNum + info.NumAndNewName + System.IO.Path.GetExtension(rawFile);
                         row[PriroTor.Utils.CommonUtils.KeyFile] = result;
                         num += info.Increment.Value;
                     }
                 }
                 else if (info.Style == PriroTor.Model.NumStyle.Custom)
                 {
-                    foreach (System.Data.DataRow row in this.dataTable.Rows)
+                    foreach (System.Data.DataRow row in this.dtContext.Rows)
                     {
                         var rawFile = row[PriroTor.Utils.CommonUtils.KeyFile].ToString();
                         var fileName = System.IO.Path.GetFileNameWithoutExtension(rawFile);
                         var extension = System.IO.Path.GetExtension(rawFile);
                         var custom = info.Custom.Replace("%r", fileName);
-                        string strNum = PriroTor.Utils.CommonUtils.FormatIndex(num, info.Bits, info.Sep);
-                        custom = custom.Replace("%n", strNum);
+                        string strNum = PriroTor.Utils.CommonUtils.FormatIndex(num, info.Bits, info.Addition);
+                        custom = custom.Replace("[NUM]", strNum);
                         var result = custom + extension;
                         row[PriroTor.Utils.CommonUtils.KeyFile] = result;
                         num += info.Increment.Value;
@@ -198,7 +198,7 @@ namespace Spirit
             finally
             {
                 this.Cursor = System.Windows.Forms.Cursors.Default;
-                this.listView.Refresh();
+                this.lvFile.Refresh();
             }
         }
 

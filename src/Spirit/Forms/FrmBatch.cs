@@ -5,7 +5,6 @@ using System.Drawing;
 using System.IO;
 using System.Threading;
 using System.Windows.Forms;
-using Microsoft.VisualBasic.CompilerServices;
 using Microsoft.VisualBasic.Devices;
 
 namespace Spirit;
@@ -55,25 +54,25 @@ public class FrmBatch : Form
 			foreach (DataRow row in fileInfos.Rows)
 			{
 				num++;
-				string oldPath = (string)row[Conversions.ToString(27)];
-				string text = (string)row[Conversions.ToString(28)];
-				string newName = (string)row[Conversions.ToString(2)];
+				string oldPath = (string)row["fullname"];
+				string text = (string)row["name"];
+				string newName = (string)row["filename"];
 				if (text == newName)
 				{
-					row[Conversions.ToString(29)] = Conversions.ToString(30);
+					row["status"] = "未更改";
 				}
 				else
 				{
 					try
 					{
 						computer.FileSystem.RenameFile(oldPath, newName);
-						row[Conversions.ToString(27)] = Path.Combine(Path.GetDirectoryName(oldPath), newName);
-						row[Conversions.ToString(28)] = newName;
-						row[Conversions.ToString(29)] = Conversions.ToString(31);
+						row["fullname"] = Path.Combine(Path.GetDirectoryName(oldPath), newName);
+						row["name"] = newName;
+						row["status"] = "完成";
 					}
 					catch (Exception ex)
 					{
-						row[Conversions.ToString(29)] = Conversions.ToString(33) + ex.Message;
+						row["status"] = "失败：" + ex.Message;
 					}
 				}
 				ProgressBar.Value = num;

@@ -12,6 +12,11 @@ namespace PriroTor.Utils
     public class CommonUtils
     {
         /// <summary>
+        /// 文件列表数据表中新文件名的列名
+        /// </summary>
+        public const string KeyFile = "filename";
+
+        /// <summary>
         /// 通用功能工具类构造器
         /// </summary>
         private CommonUtils()

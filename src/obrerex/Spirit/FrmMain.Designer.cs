@@ -16,7 +16,7 @@ namespace Spirit
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void ListViewFiles_MouseDoubleClick(object sender, MouseEventArgs e)
 		{
-			ListViewItem item = pyxgNR7G7E.GetItemAt(e.X, e.Y);
+			ListViewItem item = lvFile.GetItemAt(e.X, e.Y);
 			if (item == null)
 				return;
 
@@ -26,25 +26,25 @@ namespace Spirit
 				return;
 
 			row[2] = frmEdit.NewFileName;
-			pyxgNR7G7E.Refresh();
+			lvFile.Refresh();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void ListViewFiles_RetrieveVirtualItem(object sender, RetrieveVirtualItemEventArgs e)
 		{
-			if (vOFgj9ltTk == null)
+			if (dtContext == null)
 				return;
 
-			e.Item = CreateListViewItem(vOFgj9ltTk.Rows[e.ItemIndex]);
+			e.Item = CreateListViewItem(dtContext.Rows[e.ItemIndex]);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void ListViewFiles_ColumnClick(object sender, ColumnClickEventArgs e)
 		{
-			if (pyxgNR7G7E.Items.Count == 0)
+			if (lvFile.Items.Count == 0)
 				return;
 
-			ColumnHeader column = pyxgNR7G7E.Columns[e.Column];
+			ColumnHeader column = lvFile.Columns[e.Column];
 			string sortOrder = column.Tag == null ? "" : (string)column.Tag;
 			if (sortOrder == "" || sortOrder == "DESC")
 				sortOrder = "ASC";
@@ -53,8 +53,8 @@ namespace Spirit
 			column.Tag = sortOrder;
 
 			string columnName = column.Name;
-			DataTable sortedTable = vOFgj9ltTk.Clone();
-			DataRow[] sortedRows = vOFgj9ltTk.Select("", columnName + " " + sortOrder);
+			DataTable sortedTable = dtContext.Clone();
+			DataRow[] sortedRows = dtContext.Select("", columnName + " " + sortOrder);
 			for (int i = 0; i < sortedRows.Length; i++)
 			{
 				DataRow row = sortedRows[i];
@@ -62,9 +62,9 @@ namespace Spirit
 			}
 			sortedTable.AcceptChanges();
 
-			vOFgj9ltTk = sortedTable;
-			pyxgNR7G7E.VirtualListSize = vOFgj9ltTk.Rows.Count;
-			pyxgNR7G7E.Refresh();
+			dtContext = sortedTable;
+			lvFile.VirtualListSize = dtContext.Rows.Count;
+			lvFile.Refresh();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -72,12 +72,12 @@ namespace Spirit
 		{
 			ListViewItem item = new ListViewItem((string)row[1]);
 			item.UseItemStyleForSubItems = false;
-			item.ImageIndex = KGhg8tI0Z8.GetImageIndex((string)row[0]);
+			item.ImageIndex = iconImageProvider.GetImageIndex((string)row[0]);
 			item.SubItems.Add((string)row[2]);
 			string status = (string)row[3];
 			item.SubItems.Add(status);
 			item.Tag = row;
-			item.SubItems[2].ForeColor = string.Equals(status, wiHUR8m6lHnRvHdJyhs(9024)) ? Color.Red : Color.Black;
+			item.SubItems[2].ForeColor = string.Equals(status, "重名") ? Color.Red : Color.Black;
 			return item;
 		}
 
@@ -91,12 +91,12 @@ namespace Spirit
 			if (frmCase.ShowDialog() != DialogResult.OK)
 				return;
 
-			FileNameCaseInfo caseInfo = (FileNameCaseInfo)frmCase.Tag;
+			FileNameCaseInfo caseInfo = frmCase.NameCase;
 			try {
 				Cursor = Cursors.WaitCursor;
-				FileNameCaseStyle fileNameCaseStyle = caseInfo.FileNameCaseStyle;
-				ExtensionCaseStyle extensionCaseStyle = caseInfo.ExtensionCaseStyle;
-				foreach (DataRow row in vOFgj9ltTk.Rows)
+				FileNameCaseStyle fileNameCaseStyle = caseInfo.NameCase;
+				ExtensionCaseStyle extensionCaseStyle = caseInfo.ExtensionCase;
+				foreach (DataRow row in dtContext.Rows)
 				{
 					string fileName = (string)row[2];
 					string name = Path.GetFileNameWithoutExtension(fileName);
@@ -131,14 +131,14 @@ namespace Spirit
 				}
 			} finally {
 				Cursor = Cursors.Default;
-				pyxgNR7G7E.Refresh();
+				lvFile.Refresh();
 			}
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private bool IsFileListEmpty()
 		{
-			if (pyxgNR7G7E.Items.Count != 0)
+			if (lvFile.Items.Count != 0)
 				return false;
 
 			MessageBox.Show("没有选中待修改扩展名的文件！", "", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
@@ -159,7 +159,7 @@ namespace Spirit
 				Cursor = Cursors.WaitCursor;
 				if (frmExtension.rbtnAll.Checked)
 				{
-					foreach (DataRow row in vOFgj9ltTk.Rows)
+					foreach (DataRow row in dtContext.Rows)
 					{
 						string fileName = (string)row[2];
 						string name = Path.GetFileNameWithoutExtension(fileName);
@@ -169,7 +169,7 @@ namespace Spirit
 				}
 				else
 				{
-					foreach (DataRow row in vOFgj9ltTk.Rows)
+					foreach (DataRow row in dtContext.Rows)
 					{
 						string fileName = (string)row[2];
 						string name = Path.GetFileNameWithoutExtension(fileName);
@@ -182,7 +182,7 @@ namespace Spirit
 				}
 			} finally {
 				Cursor = Cursors.Default;
-				pyxgNR7G7E.Refresh();
+				lvFile.Refresh();
 			}
 		}
 	}

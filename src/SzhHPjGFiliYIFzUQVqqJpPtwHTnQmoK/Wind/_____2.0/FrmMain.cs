@@ -18,7 +18,7 @@ namespace Spirit
         private void btnout_Click(object sender, EventArgs e)
         {
             FrmBatchFolders frm = new FrmBatchFolders();
-            frm.ShowDialog();
+            if (frm.ShowDialog() == DialogResult.OK) GetData(frm.FileNames);
         }
 
         //批量选择文件
@@ -26,17 +26,17 @@ namespace Spirit
         private void bbatchfile_Click(object sender, EventArgs e)
         {
             FrmBatchFiles frm = new FrmBatchFiles();
-            frm.ShowDialog();
+            if (frm.ShowDialog() == DialogResult.OK) GetData(frm.FileNames);
         }
 
         //批量替换
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void btnreplacein_Click(object sender, EventArgs e)
         {
-            FrmExchange frm = new FrmExchange(vOFgj9ltTk);
+            FrmExchange frm = new FrmExchange(dtContext);
             if (frm.ShowDialog() == DialogResult.OK)
             {
-                RefreshListView(pyxgNR7G7E);
+                lvFile.Refresh();
             }
         }
 
@@ -46,19 +46,19 @@ namespace Spirit
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void timer1_Tick(object sender, EventArgs e)
         {
-            AlUgxj6bVT++;
+            TreeWidth++;
 
-            if (AlUgxj6bVT > 10) //超时
+            if (TreeWidth > 10) //超时
             {
-                Dq4giWv7XP.Stop();
+                RefreshTimes.Stop();
             }
 
-            if (sADgYZjSlV != "" && tSJgOPm2vT != "")
+            if (HtmlPath != "" && DownloadUrl != "")
             {
-                Dq4giWv7XP.Stop();
+                RefreshTimes.Stop();
 
                 if (MessageBox.Show(
-                    tSJgOPm2vT + "\r\n真的要放弃当前变况吗？",
+                    DownloadUrl + "\r\n真的要放弃当前变况吗？",
                     "文件名精灵",
                     MessageBoxButtons.YesNo,
                     MessageBoxIcon.Asterisk) == DialogResult.Yes)
@@ -66,7 +66,7 @@ namespace Spirit
                     try
                     {
                         this.Cursor = Cursors.WaitCursor;
-                        ReformationFolderFromFile(sADgYZjSlV);
+                        System.Diagnostics.Process.Start(HtmlPath);
                     }
                     catch
                     {
@@ -83,9 +83,9 @@ namespace Spirit
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected override void Dispose(bool disposing)
         {
-            if (disposing && (y1Dg7ojTyr != null))
+            if (disposing && (components != null))
             {
-                y1Dg7ojTyr.Dispose();
+                components.Dispose();
             }
             base.Dispose(disposing);
         }

@@ -47,19 +47,19 @@ namespace PriroTor.Utils
         /// <returns></returns>  
         static char Letter()
         {
-            return verbs[rand.Next(0, 25)];
+            return verbs[rand.Next(0, 26)];
         }
         static char Letter2()
         {
-            return nouns[rand.Next(0, 25)];
+            return nouns[rand.Next(0, 26)];
         }
         static char Number()
         {
-            return digits[rand.Next(0, 9)];
+            return digits[rand.Next(0, 10)];
         }
         static char Ziku()
         {
-            return zimu[rand.Next(0, zimu.Length - 1)];
+            return zimu[rand.Next(0, zimu.Length)];
         }
         static char Zimu(string defined)
         {
@@ -77,7 +77,7 @@ namespace PriroTor.Utils
             {
                 return maximum;
             }
-            return rand.Next(minimum, maximum);
+            return rand.Next(minimum, maximum + 1);
         }
         /// <summary>
         /// 按复选框获取随机文件名
