@@ -1,0 +1,117 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Spirit;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Spirit.Tests
+{
+    /// <summary>Drives the real forms: handlers by name, modal dialogs answered by a Windows Forms timer.</summary>
+    static class Ui
+    {
+        const BindingFlags All = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static;
+
+        /// <summary>The main window as Program starts it, shown so that its Load runs.</summary>
+        public static FrmMain Main(params string[] files)
+        {
+            var frm = new FrmMain();
+            frm.Show();
+            Application.DoEvents();
+            if (files.Length > 0)
+                Call(frm, "GetData", (object)files);
+            return frm;
+        }
+
+        public static object Call(object target, string method, params object[] args)
+        {
+            var m = target.GetType().GetMethod(method, All);
+            try { return m.Invoke(target, args); }
+            catch (TargetInvocationException e) { throw e.InnerException; }
+        }
+
+        /// <summary>Calls an event handler, as its designer item's click does.</summary>
+        public static void Click(object target, string handler) => Call(target, handler, null, EventArgs.Empty);
+
+        public static T Get<T>(object target, string field)
+        {
+            for (var t = target.GetType(); t != null; t = t.BaseType)
+            {
+                var f = t.GetField(field, All);
+                if (f != null) return (T)f.GetValue(target);
+            }
+            throw new MissingFieldException(field);
+        }
+
+        public static DataTable Table(FrmMain frm) => Get<DataTable>(frm, "dtContext");
+
+        public static string[] Column(FrmMain frm, string column) =>
+            Table(frm).Rows.Cast<DataRow>().Select(r => (string)r[column]).ToArray();
+
+        /// <summary>Texts of the message boxes answered while the last handler ran.</summary>
+        public static readonly List<string> Messages = new List<string>();
+
+        /// <summary>
+        /// Before a handler opens modal dialogs: answers each open form in turn. A step gets the
+        /// top form and returns true when it has answered it. Message boxes are answered with
+        /// <paramref name="messageAnswer"/> and their text kept in Messages.
+        /// </summary>
+        public static void Answer(DialogResult messageAnswer, params Func<Form, bool>[] steps)
+        {
+            Messages.Clear();
+            var queue = new Queue<Func<Form, bool>>(steps);
+            var timer = new Timer { Interval = 50 };
+            int idle = 0;
+            timer.Tick += (s, e) =>
+            {
+                var top = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible && f.Modal);
+                if (top == null) { if (++idle > 100) timer.Stop(); return; }
+                if (top.GetType().Name == "MessageBoxForm")
+                {
+                    Messages.Add(Get<string>(top, "msgbox_text"));
+                    top.DialogResult = messageAnswer;
+                    return;
+                }
+                if (queue.Count > 0 && queue.Peek()(top)) queue.Dequeue();
+            };
+            timer.Start();
+        }
+
+        public static void Answer(params Func<Form, bool>[] steps) => Answer(DialogResult.OK, steps);
+
+        /// <summary>A step for a dialog of type T: fills it, then clicks its OK button (btnOK unless named).</summary>
+        public static Func<Form, bool> Dialog<T>(Action<T> fill, string ok = "btnOK") where T : Form => top =>
+        {
+            if (!(top is T dialog)) return false;
+            fill(dialog);
+            Get<Button>(dialog, ok).PerformClick();
+            return true;
+        };
+
+        /// <summary>A step for a common dialog (file or folder chooser): sets its result and presses OK.</summary>
+        public static Func<Form, bool> Chooser(Action<CommonDialog> set) => top =>
+        {
+            if (top.GetType().Name != "DialogForm") return false;
+            set(Get<CommonDialog>(top, "owner"));
+            top.DialogResult = DialogResult.OK;
+            return true;
+        };
+
+        public static string TempDir(params string[] files)
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "spirit-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            foreach (string f in files)
+            {
+                Directory.CreateDirectory(Path.GetDirectoryName(Path.Combine(dir, f)));
+                File.WriteAllText(Path.Combine(dir, f), f);
+            }
+            return dir;
+        }
+    }
+}
