@@ -62,11 +62,11 @@ namespace Spirit.Forms {
                 }
             }
             foreach (System.Data.DataRow row in the_datatable.Rows) {
-                string newNames = (string)row["新文件名"];
+                string newNames = (string)row["filename"];
                 foreach (string key in rules.Keys) {
                     newNames = newNames.Replace(key, rules[key]);
                 }
-                row["新文件名"] = newNames;
+                row["filename"] = newNames;
             }
             this.DialogResult = System.Windows.Forms.DialogResult.OK;
         }

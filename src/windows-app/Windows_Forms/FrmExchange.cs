@@ -112,7 +112,7 @@ namespace PriroTor.Forms
                 foreach (DataRow item in data.Rows)
                 {
 
-                    string zm = (string)item["zm"];
+                    string zm = (string)item["filename"];
 
                     foreach (ExchangeInfo info in exchadngeInfos)
                     {
@@ -127,7 +127,7 @@ namespace PriroTor.Forms
                         newZm = newZm.Replace(info.Pattern, info.NewValue);
                     }
 
-                    item["zm"] = newZm;
+                    item["filename"] = newZm;
                 }
                 this.DialogResult = DialogResult.OK;
             }
