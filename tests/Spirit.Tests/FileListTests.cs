@@ -13,8 +13,6 @@ namespace Spirit.Tests
 {
     public class FileListTests
     {
-        const System.Reflection.BindingFlags Private = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
-
         static string[] Sorted(FrmMain frm, string column) => Ui.Column(frm, column).OrderBy(n => n, StringComparer.Ordinal).ToArray();
 
         static string[] Paths(string dir, params string[] files) =>
@@ -24,22 +22,6 @@ namespace Spirit.Tests
         {
             var watch = Stopwatch.StartNew();
             while (!done() && watch.ElapsedMilliseconds < ms) { Application.DoEvents(); Thread.Sleep(20); }
-        }
-
-        /// <summary>
-        /// Stops the answer timers that earlier Ui.Answer calls left running (each lives until
-        /// 100 idle ticks, some 6 s of pumping), so that none of them answers the next message
-        /// box. Mono keeps a thread's timers in its X11 event queue.
-        /// </summary>
-        static void StopEarlierAnswers()
-        {
-            var x11 = typeof(Form).Assembly.GetType("System.Windows.Forms.XplatUIX11");
-            var queues = (System.Collections.Hashtable)x11.GetField("MessageQueues", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null);
-            foreach (object queue in queues.Values)
-                foreach (var timer in ((System.Collections.ArrayList)queue.GetType().GetField("timer_list", Private).GetValue(queue)).Cast<System.Windows.Forms.Timer>().ToArray())
-                    if (((EventHandler)typeof(System.Windows.Forms.Timer).GetField("Tick", Private).GetValue(timer))?.GetInvocationList()
-                        .Any(d => d.Method.DeclaringType.FullName.StartsWith(typeof(Ui).FullName + "+")) == true)
-                        timer.Stop();
         }
 
         /// <summary>The folder that holds Spirit.csproj, above the test assembly.</summary>
@@ -55,12 +37,7 @@ namespace Spirit.Tests
         {
             string dir = Ui.TempDir("a.txt", "b.jpg", "c.txt");
             var frm = Ui.Main();
-            // Mono's FileDialog keeps its result in fileNames, and cancels on a close it did not start itself.
-            Ui.Answer(Ui.Chooser(d =>
-            {
-                typeof(FileDialog).GetField("fileNames", Private).SetValue(d, Paths(dir, "a.txt", "b.jpg"));
-                typeof(FileDialog).GetField("disable_form_closed_event", Private).SetValue(d, true);
-            }));
+            Ui.Answer(Ui.Choose(Paths(dir, "a.txt", "b.jpg")));
             Ui.Click(frm, "files_Click");
 
             Assert.Equal(Paths(dir, "a.txt", "b.jpg"), Sorted(frm, "fullname"));
@@ -75,7 +52,7 @@ namespace Spirit.Tests
         {
             string dir = Ui.TempDir("a.txt", "sub/b.txt", "sub/deep/c.jpg");
             var frm = Ui.Main();
-            Ui.Answer(Ui.Chooser(d => ((FolderBrowserDialog)d).SelectedPath = dir));
+            Ui.Answer(Ui.Choose(dir));
             Ui.Click(frm, "fFolder_Click");
 
             Assert.Equal(Paths(dir, "a.txt", "sub/b.txt", "sub/deep/c.jpg"), Sorted(frm, "fullname"));
@@ -193,7 +170,6 @@ namespace Spirit.Tests
             try
             {
                 Pump(() => { try { using (new TcpClient("127.0.0.1", 80)) return true; } catch (SocketException) { return false; } }, 5000);
-                StopEarlierAnswers();
                 Ui.Answer(DialogResult.No);
                 frm = Ui.Main();
                 Pump(() => Ui.Messages.Count > 0, asks ? 10000 : 4000);
@@ -214,14 +190,12 @@ namespace Spirit.Tests
         public void Closing_AsksAndStaysOpenUnlessAnsweredYes()
         {
             var frm = Ui.Main();
-            StopEarlierAnswers();
             Ui.Answer(DialogResult.No);
             frm.Close();
             Assert.Equal(new[] { "确定要退出文件名精灵吗？" }, Ui.Messages);
             Assert.False(frm.IsDisposed);
             Assert.True(frm.Visible);
 
-            StopEarlierAnswers();
             Ui.Answer(DialogResult.Yes);
             frm.Close();
             Assert.Equal(new[] { "确定要退出文件名精灵吗？" }, Ui.Messages);

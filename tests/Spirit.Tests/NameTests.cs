@@ -16,28 +16,6 @@ namespace Spirit.Tests
             return Ui.Main(names.Select(n => Path.Combine(dir, n)).ToArray());
         }
 
-        /// <summary>
-        /// A step for a dialog that should refuse its input: fills it, clicks OK after the timer's tick
-        /// (so that the harness can answer the message box it shows), then cancels it if it stayed open.
-        /// </summary>
-        static Func<Form, bool> Refused<T>(Action<T> fill, string ok = "btnOK") where T : Form
-        {
-            int state = 0;
-            return top =>
-            {
-                if (!(top is T dialog)) return false;
-                if (state == 0)
-                {
-                    fill(dialog);
-                    state = 1;
-                    dialog.BeginInvoke((Action)(() => { Ui.Get<Button>(dialog, ok).PerformClick(); state = 2; }));
-                }
-                else if (state == 2)
-                    dialog.DialogResult = DialogResult.Cancel;
-                return state == 2;
-            };
-        }
-
         static void Check(Control parent, string radio)
         {
             foreach (var rb in parent.Controls.OfType<RadioButton>()) rb.Checked = rb.Name == radio;
@@ -79,7 +57,7 @@ namespace Spirit.Tests
         public void Replace_RefusesAnEmptyFindText()
         {
             var frm = Open("a.txt");
-            Ui.Answer(Refused<FrmReplace>(d =>
+            Ui.Answer(Ui.Dialog<FrmReplace>(d =>
             {
                 d.txtFind.Text = ""; d.txtReplace.Text = "x"; d.chkCase.Checked = false; d.chkRegex.Checked = false;
             }));
@@ -136,7 +114,7 @@ namespace Spirit.Tests
         public void Delete_FromTheFrontAndFromTheBack_RefusesAMissingCount()
         {
             var frm = Open("abcdefg.txt");
-            Ui.Answer(Refused<FrmDelete>(d =>
+            Ui.Answer(Ui.Dialog<FrmDelete>(d =>
             {
                 d.rbtnBack.Checked = true; d.txtIndexBack.Text = "0"; d.txtCountBack.Text = "";
                 d.txtIndexFront.Text = "0"; d.txtCountFront.Text = "1";
@@ -220,7 +198,7 @@ namespace Spirit.Tests
         public void ImportNames_SetsNamesInOrder_RefusesAnotherCount()
         {
             var frm = Open("a.txt", "b.txt");
-            Ui.Answer(Refused<FrmImport>(d => Ui.Get<TextBox>(d, "txtNames").Text = "only.txt", "btnRename"));
+            Ui.Answer(Ui.Dialog<FrmImport>(d => Ui.Get<TextBox>(d, "txtNames").Text = "only.txt", "btnRename"));
             Ui.Click(frm, "ImportNames_Click");
             Assert.Equal(new[] { "需要 2 个文件名，但当前输入了 1 个。" }, Ui.Messages);
             Assert.Equal(new[] { "a.txt", "b.txt" }, Ui.Column(frm, "filename"));
@@ -240,7 +218,7 @@ namespace Spirit.Tests
             var at = list.Items[1].Bounds;
             var click = new MouseEventArgs(MouseButtons.Left, 2, at.X + 5, at.Y + at.Height / 2, 0);
 
-            Ui.Answer(Refused<FrmEdit>(d => d.txtNewName.Text = "x/y.txt"));
+            Ui.Answer(Ui.Dialog<FrmEdit>(d => d.txtNewName.Text = "x/y.txt"));
             Ui.Call(frm, "ListViewFiles_MouseDoubleClick", list, click);
             Assert.Equal(new[] { "新文件名包含无效字符！" }, Ui.Messages);
             Assert.Equal(new[] { "a.txt", "b.txt" }, Ui.Column(frm, "filename"));
@@ -266,7 +244,7 @@ namespace Spirit.Tests
         public void BatchCustom_ReplacesAndDeletesByRuleLines()
         {
             var frm = Open("ab-c.txt", "c-d.txt");
-            Ui.Answer(Refused<FrmBatchCustom>(d => Ui.Get<TextBox>(d, "txt_rule").Text = "-=_\r\nc", "btn_apply"));
+            Ui.Answer(Ui.Dialog<FrmBatchCustom>(d => Ui.Get<TextBox>(d, "txt_rule").Text = "-=_\r\nc", "btn_apply"));
             Ui.Click(frm, "BatchCustom_Click");
             Assert.Empty(Ui.Messages);
             Assert.Equal(new[] { "ab_.txt", "_d.txt" }, Ui.Column(frm, "filename"));
@@ -278,7 +256,7 @@ namespace Spirit.Tests
         public void PatternReplace_PutsTheNthZmPartOfTheNameInPlaceOfZmN()
         {
             var frm = Open("x&zm(ab)y&zm(cd).txt", "&zm(q).jpg");
-            Ui.Answer(Refused<PriroTor.Forms.FrmExchange>(d => Ui.Get<TextBox>(d, "textBoxInput").Text = "&zm2-&zm1", "buttonOK"));
+            Ui.Answer(Ui.Dialog<PriroTor.Forms.FrmExchange>(d => Ui.Get<TextBox>(d, "textBoxInput").Text = "&zm2-&zm1", "buttonOK"));
             Ui.Click(frm, "btnreplacein_Click");
             Assert.Empty(Ui.Messages);
             Assert.Equal(new[] { "&zm(cd)-&zm(ab)", "-&zm(q)" }, Ui.Column(frm, "filename"));

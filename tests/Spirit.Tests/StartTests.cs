@@ -12,7 +12,7 @@ namespace Spirit.Tests
         {
             string dir = Ui.TempDir("a.txt", "b.jpg", "sub/c.txt");
             var frm = Ui.Main();
-            Ui.Answer(Ui.Chooser(d => ((FolderBrowserDialog)d).SelectedPath = dir));
+            Ui.Answer(Ui.Choose(dir));
             Ui.Click(frm, "hFolder_Click");
 
             Assert.Equal(new[] { "a.txt", "b.jpg" }, Ui.Column(frm, "name").OrderBy(n => n));

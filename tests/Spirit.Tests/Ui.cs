@@ -53,19 +53,24 @@ namespace Spirit.Tests
         public static string[] Column(FrmMain frm, string column) =>
             Table(frm).Rows.Cast<DataRow>().Select(r => (string)r[column]).ToArray();
 
+        static Timer answering;
+
         /// <summary>Texts of the message boxes answered while the last handler ran.</summary>
         public static readonly List<string> Messages = new List<string>();
 
         /// <summary>
         /// Before a handler opens modal dialogs: answers each open form in turn. A step gets the
-        /// top form and returns true when it has answered it. Message boxes are answered with
-        /// <paramref name="messageAnswer"/> and their text kept in Messages.
+        /// top form and returns true when it has answered it; a dialog still open after that is
+        /// cancelled. Message boxes are answered with <paramref name="messageAnswer"/> and their
+        /// text kept in Messages. Each call stops the answers of the one before.
         /// </summary>
         public static void Answer(DialogResult messageAnswer, params Func<Form, bool>[] steps)
         {
             Messages.Clear();
+            answering?.Stop();
             var queue = new Queue<Func<Form, bool>>(steps);
-            var timer = new Timer { Interval = 50 };
+            var answered = new Dictionary<Form, int>();
+            var timer = answering = new Timer { Interval = 50 };
             int idle = 0;
             timer.Tick += (s, e) =>
             {
@@ -77,7 +82,13 @@ namespace Spirit.Tests
                     top.DialogResult = messageAnswer;
                     return;
                 }
-                if (queue.Count > 0 && queue.Peek()(top)) queue.Dequeue();
+                if (answered.ContainsKey(top))
+                {
+                    // still open some ticks after its OK: it refused the input, so cancel it
+                    if (++answered[top] > 10) top.DialogResult = DialogResult.Cancel;
+                    return;
+                }
+                if (queue.Count > 0 && queue.Peek()(top)) { queue.Dequeue(); answered[top] = 0; }
             };
             timer.Start();
         }
@@ -89,15 +100,24 @@ namespace Spirit.Tests
         {
             if (!(top is T dialog)) return false;
             fill(dialog);
-            Get<Button>(dialog, ok).PerformClick();
+            // clicked after this tick, so that the timer can answer the message box it may show
+            dialog.BeginInvoke((Action)(() => Get<Button>(dialog, ok).PerformClick()));
             return true;
         };
 
-        /// <summary>A step for a common dialog (file or folder chooser): sets its result and presses OK.</summary>
-        public static Func<Form, bool> Chooser(Action<CommonDialog> set) => top =>
+        /// <summary>A step for a file or folder chooser: chooses these paths and presses OK.</summary>
+        public static Func<Form, bool> Choose(params string[] paths) => top =>
         {
             if (top.GetType().Name != "DialogForm") return false;
-            set(Get<CommonDialog>(top, "owner"));
+            var dialog = Get<CommonDialog>(top, "owner");
+            if (dialog is FolderBrowserDialog folder)
+                folder.SelectedPath = paths[0];
+            else
+            {
+                // Mono's file dialog keeps its result in fileNames, and cancels on a close it did not start
+                typeof(FileDialog).GetField("fileNames", All).SetValue(dialog, paths);
+                typeof(FileDialog).GetField("disable_form_closed_event", All).SetValue(dialog, true);
+            }
             top.DialogResult = DialogResult.OK;
             return true;
         };
