@@ -78,7 +78,7 @@ public class FrmBatch : Form
 				ProgressBar.Value = num;
 			}
 			Thread.Sleep(500);
-			DialogResult = DialogResult.OK;
+			BeginInvoke((Action)(() => DialogResult = DialogResult.OK));
 		}
 	}
 
