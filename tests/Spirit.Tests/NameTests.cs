@@ -120,7 +120,7 @@ namespace Spirit.Tests
                 d.txtIndexFront.Text = "0"; d.txtCountFront.Text = "1";
             }));
             Ui.Click(frm, "btnDelete_Click");
-            Assert.Equal(new[] { "请输入有效的删除个数（不小于 0 的整数）！" }, Ui.Messages);
+            Assert.Equal(new[] { "删除个数必须是整数。" }, Ui.Messages);
             Assert.Equal(new[] { "abcdefg.txt" }, Ui.Column(frm, "filename"));
 
             Ui.Answer(Ui.Dialog<FrmDelete>(d =>

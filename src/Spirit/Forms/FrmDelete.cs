@@ -73,14 +73,14 @@ namespace Spirit.Forms
             info.CountBack = CommonUtils.GetIntFromTextBox(txtCountBack);
             int? index = info.IsFront ? info.IndexFront : info.IndexBack;
             int? count = info.IsFront ? info.CountFront : info.CountBack;
-            if (index == null || index < 0)
+            if (index == null)
             {
-                MessageBox.Show("请输入有效的开始位置（不小于 0 的整数）！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                MessageBox.Show("开始位置必须是整数。", "提示", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 return;
             }
-            if (count == null || count < 0)
+            if (count == null)
             {
-                MessageBox.Show("请输入有效的删除个数（不小于 0 的整数）！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                MessageBox.Show("删除个数必须是整数。", "提示", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 return;
             }
             ConfigLord.SaveConfigInfo(info, ConfigType.DeleteInfo);

@@ -22,8 +22,6 @@ namespace PriroTor.Hanlder
             chinese.Checked = info.Chinese;
             custom.Checked = info.Custom;
             defined.Text = info.Defined;
-            defined.Enabled = info.Custom;
-            custom.CheckedChanged += (sender, e) => defined.Enabled = custom.Checked;
         }
 
         /// <summary>
