@@ -35,6 +35,7 @@ namespace Spirit.Forms
         private void btnOK_Click(object sender, EventArgs e)
         {
             _fixsInfo = GetFixsInfo();
+            ConfigLord.SaveConfigInfo(_fixsInfo, PriroTor.Model.ConfigType.FixsInfo);
             DialogResult = DialogResult.OK;
         }
 

@@ -173,8 +173,9 @@ namespace Spirit.Tests
         }
 
         [Fact]
-        public void FrmNum_RemembersItsSettingsForTheNextOpening()
+        public void Dialogs_RememberTheirSettingsForTheNextOpening()
         {
+            RuleTests.ForgetSettings();
             var frm = Open(out _, "a.txt", "b.txt");
             Ui.Answer(Ui.Dialog<FrmNum>(d =>
             {
@@ -194,6 +195,40 @@ namespace Spirit.Tests
             Assert.True(second.rbtnCustom.Checked);
             Assert.Equal(new[] { "IMG-[NUM]", "7", "3", "3", "0" },
                 new[] { second.txtCustom, second.txtStart, second.txtIncrement, second.txtBits, second.txtAddition }.Select(t => t.Text));
+
+            T Reopen<T>(string handler, string cancel) where T : Form
+            {
+                T shown = null;
+                Ui.Answer(Ui.Dialog<T>(d => shown = d, cancel));
+                Ui.Click(frm, handler);
+                return shown;
+            }
+            Ui.Answer(Ui.Dialog<FrmFixs>(d => { d.rbtnSuffix.Checked = true; d.txtPrefix.Text = "新"; d.txtSuffix.Text = "_后"; }));
+            Ui.Click(frm, "Fix_Click");
+            var fixs = Reopen<FrmFixs>("Fix_Click", "btnNO");
+            Assert.True(fixs.rbtnSuffix.Checked);
+            Assert.Equal(new[] { "新", "_后" }, new[] { fixs.txtPrefix.Text, fixs.txtSuffix.Text });
+
+            Ui.Answer(Ui.Dialog<FrmInsert>(d =>
+            {
+                d.rbtnBack.Checked = true; d.txtIndexBack.Text = "2"; d.txtContentBack.Text = "Y";
+                d.txtIndexFront.Text = "1"; d.txtContentFront.Text = "X";
+            }, "btnSave"));
+            Ui.Click(frm, "btnInsert_Click");
+            var insert = Reopen<FrmInsert>("btnInsert_Click", "btnCancel");
+            Assert.True(insert.rbtnBack.Checked);
+            Assert.Equal(new[] { "2", "Y", "1", "X" },
+                new[] { insert.txtIndexBack, insert.txtContentBack, insert.txtIndexFront, insert.txtContentFront }.Select(t => t.Text));
+
+            Ui.Answer(Ui.Dialog<FrmExtention>(d =>
+            {
+                d.rbtnOne.Checked = true; d.txtOldExt.Text = "txt"; d.txtNewExt.Text = "log"; d.txtNewAllExt.Text = "bak";
+            }, "btnOk"));
+            Ui.Click(frm, "ChangeExtension_Click");
+            var extension = Reopen<FrmExtention>("ChangeExtension_Click", "btnCancel");
+            Assert.True(extension.rbtnOne.Checked);
+            Assert.Equal(new[] { "txt", "log", "bak" },
+                new[] { extension.txtOldExt, extension.txtNewExt, extension.txtNewAllExt }.Select(t => t.Text));
             frm.Dispose();
         }
     }

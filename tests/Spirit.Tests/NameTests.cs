@@ -165,14 +165,14 @@ namespace Spirit.Tests
             var frm = Open("a.txt", "b.TXT", "c.jpg");
             Ui.Answer(Ui.Dialog<FrmExtention>(d =>
             {
-                d.rbtnOne.Checked = true; d.txtOldExt.Text = ".txt"; d.txtNewExt.Text = ".md"; d.txtNewAllExt.Text = ".no";
+                d.rbtnOne.Checked = true; d.txtOldExt.Text = "txt"; d.txtNewExt.Text = "md"; d.txtNewAllExt.Text = ".no";
             }, "btnOk"));
             Ui.Click(frm, "ChangeExtension_Click");
             Assert.Equal(new[] { "a.md", "b.md", "c.jpg" }, Ui.Column(frm, "filename"));
 
             Ui.Answer(Ui.Dialog<FrmExtention>(d =>
             {
-                d.rbtnAll.Checked = true; d.txtNewAllExt.Text = ".png"; d.txtOldExt.Text = ".md"; d.txtNewExt.Text = ".no";
+                d.rbtnAll.Checked = true; d.txtNewAllExt.Text = "png"; d.txtOldExt.Text = ".md"; d.txtNewExt.Text = ".no";
             }, "btnOk"));
             Ui.Click(frm, "ChangeExtension_Click");
             Assert.Equal(new[] { "a.png", "b.png", "c.png" }, Ui.Column(frm, "filename"));

@@ -14,7 +14,7 @@ namespace Spirit.Tests
         const string Range = "随机数字请填写如 50 或 30,40 之类 1 ~ 100 的数值";
         static readonly string ConfigDir = Path.Combine(Application.StartupPath, ".config");
 
-        static void ForgetSettings()
+        internal static void ForgetSettings()
         {
             if (Directory.Exists(ConfigDir)) Directory.Delete(ConfigDir, true);
         }

@@ -50,6 +50,7 @@ namespace Spirit.Forms
     private void btnSave_Click(object o, EventArgs t)
     {
       this.insertInfo = this.CollectInsertInfo();
+      ConfigLord.SaveConfigInfo(this.insertInfo, PriroTor.Model.ConfigType.InsertInfo);
       this.DialogResult = DialogResult.OK;
     }
 

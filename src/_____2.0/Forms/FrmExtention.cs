@@ -85,6 +85,7 @@ namespace Spirit.Forms
         private void btnOk_Click(object o, EventArgs t)
         {
             this.extentionInfo = GetExtentionInfoFromControls();
+            ConfigLord.SaveConfigInfo(this.extentionInfo, PriroTor.Model.ConfigType.ExtentionInfo);
             this.DialogResult = DialogResult.OK;
         }
         protected override void Dispose(bool disposing)

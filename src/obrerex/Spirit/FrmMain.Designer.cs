@@ -163,7 +163,7 @@ namespace Spirit
 					{
 						string fileName = (string)row[2];
 						string name = Path.GetFileNameWithoutExtension(fileName);
-						string newExtension = frmExtension.txtNewAllExt.Text.Trim();
+						string newExtension = PriroTor.Utils.CommonUtils.GetExtension(frmExtension.txtNewAllExt.Text);
 						row[2] = name + newExtension;
 					}
 				}
@@ -174,8 +174,8 @@ namespace Spirit
 						string fileName = (string)row[2];
 						string name = Path.GetFileNameWithoutExtension(fileName);
 						string extension = Path.GetExtension(fileName);
-						string oldExtension = frmExtension.txtOldExt.Text.Trim();
-						string newExtension = frmExtension.txtNewExt.Text.Trim();
+						string oldExtension = PriroTor.Utils.CommonUtils.GetExtension(frmExtension.txtOldExt.Text);
+						string newExtension = PriroTor.Utils.CommonUtils.GetExtension(frmExtension.txtNewExt.Text);
 						if (extension.ToLower() == oldExtension.ToLower())
 							row[2] = name + newExtension;
 					}
