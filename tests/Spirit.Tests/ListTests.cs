@@ -177,6 +177,13 @@ namespace Spirit.Tests
         {
             RuleTests.ForgetSettings();
             var frm = Open(out _, "a.txt", "b.txt");
+            T Reopen<T>(string handler, string cancel) where T : Form
+            {
+                T shown = null;
+                Ui.Answer(Ui.Dialog<T>(d => shown = d, cancel));
+                Ui.Click(frm, handler);
+                return shown;
+            }
             Ui.Answer(Ui.Dialog<FrmNum>(d =>
             {
                 d.rbtnCustom.Checked = true;
@@ -189,20 +196,11 @@ namespace Spirit.Tests
             Ui.Click(frm, "Num_Click");
             Assert.Equal(new[] { "IMG-007.txt", "IMG-010.txt" }, Ui.Column(frm, "filename"));
 
-            FrmNum second = null;
-            Ui.Answer(Ui.Dialog<FrmNum>(d => second = d, "btnCancel"));
-            Ui.Click(frm, "Num_Click");
+            var second = Reopen<FrmNum>("Num_Click", "btnCancel");
             Assert.True(second.rbtnCustom.Checked);
             Assert.Equal(new[] { "IMG-[NUM]", "7", "3", "3", "0" },
                 new[] { second.txtCustom, second.txtStart, second.txtIncrement, second.txtBits, second.txtAddition }.Select(t => t.Text));
 
-            T Reopen<T>(string handler, string cancel) where T : Form
-            {
-                T shown = null;
-                Ui.Answer(Ui.Dialog<T>(d => shown = d, cancel));
-                Ui.Click(frm, handler);
-                return shown;
-            }
             Ui.Answer(Ui.Dialog<FrmFixs>(d => { d.rbtnSuffix.Checked = true; d.txtPrefix.Text = "新"; d.txtSuffix.Text = "_后"; }));
             Ui.Click(frm, "Fix_Click");
             var fixs = Reopen<FrmFixs>("Fix_Click", "btnNO");
