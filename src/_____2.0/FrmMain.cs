@@ -18,7 +18,7 @@ namespace Spirit
         {//批量更名
             if (IsFileListEmpty())
                 return;
-            FrmRandom 随机窗体 = new FrmRandom();
+            using FrmRandom 随机窗体 = new FrmRandom();
             if (随机窗体.ShowDialog() != DialogResult.OK)
                 return;
             try
@@ -42,7 +42,7 @@ namespace Spirit
                 int 更名数量 = 0;
                 foreach (DataRow 行 in dtContext.Rows)
                 {
-                    string 原路径 = ((string)行["fullname"]).ToLower();
+                    string 原路径 = ((string)行["fullname"]);
                     string 文件扩展名 = Path.GetExtension(原路径);
                     string 文件名 = (string)RandomFileName.Random(数值1, 数值2, 选项1, 选项2, 选项3, 保留现有名称, 重命名为时间, 统一单词);
                     string 新文件名 = 文件名 + 文件扩展名;
@@ -159,7 +159,7 @@ namespace Spirit
             if(IsFileListEmpty())
                 return;
 
-            FrmImport 导入窗体 = new FrmImport(lvFile.Items.Count);
+            using FrmImport 导入窗体 = new FrmImport(lvFile.Items.Count);
             if (导入窗体.ShowDialog() != DialogResult.OK)
                 return;
             string[] 导入文件;

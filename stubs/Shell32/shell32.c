@@ -8,8 +8,8 @@ typedef struct {
     void *hIcon;
     int iIcon;
     unsigned int dwAttributes;
-    char *szDisplayName;
-    char *szTypeName;
+    char szDisplayName[260];
+    char szTypeName[80];
 } ShFileInfo;
 
 #define PixelFormat32bppARGB 0x26200A
@@ -23,8 +23,8 @@ int SHGetFileInfo(const char *path, unsigned int attributes, ShFileInfo *info, u
     (void)path; (void)attributes; (void)size;
     info->iIcon = 0;
     info->dwAttributes = 0;
-    info->szDisplayName = NULL;
-    info->szTypeName = NULL;
+    info->szDisplayName[0] = 0;
+    info->szTypeName[0] = 0;
     if (GdipCreateBitmapFromScan0(px, px, 0, PixelFormat32bppARGB, NULL, &bitmap) != 0)
         bitmap = NULL;
     info->hIcon = bitmap;

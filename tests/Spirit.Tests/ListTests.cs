@@ -48,7 +48,7 @@ namespace Spirit.Tests
             Ui.Answer(Ui.Dialog<FrmRandom>(d => SetRandom(d, "3,6", true, true, ""), "okButton"));
             Ui.Click(frm, "RandomRename_Click");
 
-            string[] exts = { ".txt", ".jpg", "", ".txt", ".txt", ".txt" };
+            string[] exts = { ".TXT", ".Jpg", "", ".txt", ".txt", ".txt" };
             var names = Ui.Column(frm, "filename");
             for (int i = 0; i < files.Length; i++)
                 Assert.Matches("^[A-Z0-9]{3,6}" + Regex.Escape(exts[i]) + "$", names[i]);

@@ -248,18 +248,30 @@ namespace Spirit.Tests
             Ui.Click(frm, "BatchCustom_Click");
             Assert.Empty(Ui.Messages);
             Assert.Equal(new[] { "ab_.txt", "_d.txt" }, Ui.Column(frm, "filename"));
+
+            // the same original content twice: the later rule counts
+            Ui.Answer(Ui.Dialog<FrmBatchCustom>(d => Ui.Get<TextBox>(d, "txt_rule").Text = "_=+\r\n_=#", "btn_apply"));
+            Ui.Click(frm, "BatchCustom_Click");
+            Assert.Empty(Ui.Messages);
+            Assert.Equal(new[] { "ab#.txt", "#d.txt" }, Ui.Column(frm, "filename"));
             frm.Dispose();
         }
 
-        // "&zmN" in the pattern takes the N-th "&zm(...)" part of the old name (extension dropped), a missing part gives "".
+        // "&zmN" in the pattern takes the N-th "(...)" part of the old name (extension dropped), a missing part gives "".
         [Fact]
-        public void PatternReplace_PutsTheNthZmPartOfTheNameInPlaceOfZmN()
+        public void PatternReplace_PutsTheNthPartOfTheNameInPlaceOfZmN()
         {
-            var frm = Open("x&zm(ab)y&zm(cd).txt", "&zm(q).jpg");
+            var frm = Open("x(ab)y(cd).txt", "(q).jpg");
             Ui.Answer(Ui.Dialog<PriroTor.Forms.FrmExchange>(d => Ui.Get<TextBox>(d, "textBoxInput").Text = "&zm2-&zm1", "buttonOK"));
             Ui.Click(frm, "btnreplacein_Click");
             Assert.Empty(Ui.Messages);
-            Assert.Equal(new[] { "&zm(cd)-&zm(ab)", "-&zm(q)" }, Ui.Column(frm, "filename"));
+            Assert.Equal(new[] { "(cd)-(ab)", "-(q)" }, Ui.Column(frm, "filename"));
+
+            // part 0 does not exist either
+            Ui.Answer(Ui.Dialog<PriroTor.Forms.FrmExchange>(d => Ui.Get<TextBox>(d, "textBoxInput").Text = "n&zm0", "buttonOK"));
+            Ui.Click(frm, "btnreplacein_Click");
+            Assert.Empty(Ui.Messages);
+            Assert.Equal(new[] { "n", "n" }, Ui.Column(frm, "filename"));
             frm.Dispose();
         }
     }

@@ -116,6 +116,19 @@ namespace Spirit.Tests
             dialog.Dispose();
         }
 
+        [Theory]
+        [InlineData(ExchangeType.NumAndLeter, "ab中.txt")]
+        [InlineData(ExchangeType.LeterAndNum, "12中.txt")]
+        public void Exchange_RemovesTheFirstKindAndKeepsTheFolder(ExchangeType type, string expected)
+        {
+            var table = new System.Data.DataTable();
+            table.Columns.Add("路径");
+            string dir = Path.Combine(Path.GetTempPath(), "d");
+            table.Rows.Add(Path.Combine(dir, "a1b2中.txt"));
+            Exchange.Change(table, type);
+            Assert.Equal(Path.Combine(dir, expected), table.Rows[0]["路径"]);
+        }
+
         [Fact]
         public void ConfigLord_WithNothingSaved_GivesTheDefaults()
         {

@@ -11,7 +11,7 @@ namespace Spirit
             {
                 return;
             }
-            Spirit.Forms.FrmFixs dialog = new Spirit.Forms.FrmFixs();
+            using Spirit.Forms.FrmFixs dialog = new Spirit.Forms.FrmFixs();
             if (dialog.ShowDialog() != System.Windows.Forms.DialogResult.OK)
             {
                 return;
@@ -56,7 +56,7 @@ namespace Spirit
                 return;
             }
 
-            var frm = new Spirit.Forms.FrmReplace();
+            using var frm = new Spirit.Forms.FrmReplace();
 
             if (frm.ShowDialog() != System.Windows.Forms.DialogResult.OK)
             {
@@ -94,11 +94,11 @@ namespace Spirit
                     {
                         if (info.Case)
                         {
-                            result = System.Text.RegularExpressions.Regex.Replace(fileName, System.Text.RegularExpressions.Regex.Escape(pattern), replacement);
+                            result = System.Text.RegularExpressions.Regex.Replace(fileName, System.Text.RegularExpressions.Regex.Escape(pattern), replacement.Replace("$", "$$"));
                         }
                         else
                         {
-                            result = System.Text.RegularExpressions.Regex.Replace(fileName, System.Text.RegularExpressions.Regex.Escape(pattern), replacement, System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+                            result = System.Text.RegularExpressions.Regex.Replace(fileName, System.Text.RegularExpressions.Regex.Escape(pattern), replacement.Replace("$", "$$"), System.Text.RegularExpressions.RegexOptions.IgnoreCase);
                         }
                     }
                     row[PriroTor.Utils.CommonUtils.KeyFile] = result + extension;
@@ -121,7 +121,7 @@ namespace Spirit
             {
                 return;
             }
-            Spirit.Forms.FrmNum frm = new Spirit.Forms.FrmNum();
+            using Spirit.Forms.FrmNum frm = new Spirit.Forms.FrmNum();
             if (frm.ShowDialog() != System.Windows.Forms.DialogResult.OK)
             {
                 return;

@@ -213,7 +213,7 @@ namespace PriroTor.Utils
 
                 String cfPath = Path.Combine(rootPath, o.ToString());
 
-                FileStream fileStream = new FileStream(cfPath, FileMode.Open, FileAccess.Read);
+                using FileStream fileStream = new FileStream(cfPath, FileMode.Open, FileAccess.Read);
                 BinaryFormatter binaryFormatter = new BinaryFormatter();
 
                 Object obj = binaryFormatter.Deserialize(fileStream);

@@ -45,7 +45,7 @@ namespace Spirit.Forms {
                         System.Windows.Forms.MessageBox.Show("规则【" + temp[0] + "】无效", "提示", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Exclamation);
                         return;
                     }
-                    rules.Add(temp[0], "");
+                    rules[temp[0]] = "";
                 } else if (temp.Length == 2) {
                     if (!PriroTor.Utils.CommonUtils.IsValidPath(temp[0]) || temp[0].Contains("%file_path%")) {
                         System.Windows.Forms.MessageBox.Show("规则【" + temp[0] + "】无效", "提示", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Exclamation);
@@ -55,7 +55,7 @@ namespace Spirit.Forms {
                         System.Windows.Forms.MessageBox.Show("规则【" + temp[1] + "】无效", "提示", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Exclamation);
                         return;
                     }
-                    rules.Add(temp[0], temp[1]);
+                    rules[temp[0]] = temp[1];
                 } else {
                     System.Windows.Forms.MessageBox.Show("路径【" + str + "】无效", "提示", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Exclamation);
                     return;

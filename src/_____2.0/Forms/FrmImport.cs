@@ -56,7 +56,7 @@ namespace Spirit.Forms {
 		}
 
 		private void mnuLoadFile_Click(object sender, EventArgs e) {
-			OpenFileDialog dialog = new OpenFileDialog();
+			using OpenFileDialog dialog = new OpenFileDialog();
 			dialog.Filter = "文本文件(*.txt)|*.txt|所有文件(*.*)|*.*";
 			if (dialog.ShowDialog() != DialogResult.OK) {
 				return;

@@ -26,13 +26,13 @@ namespace PriroTor.Utils
                     pattern = "[\u4E00-\u9FA5]";
                     break;
                 case ExchangeType.LetterAndChinese:
-                    pattern = "[\u4E00-\u9FA5]";
+                    pattern = @"[a-zA-Z]";
                     break;
                 case ExchangeType.NumAndLeter:
-                    pattern = "[\u4E00-\u9FA5]";
+                    pattern = @"[0-9]";
                     break;
                 case ExchangeType.LeterAndNum:
-                    pattern = "[\u4E00-\u9FA5]";
+                    pattern = @"[a-zA-Z]";
                     break;
             }
             foreach (DataRow dr in dataTable.Rows)
@@ -41,7 +41,7 @@ namespace PriroTor.Utils
                 string filename = Path.GetFileNameWithoutExtension(path);
                 string extion = Path.GetExtension(path);
                 filename = Regex.Replace(filename, pattern, "");
-                dr["路径"] = filename + extion;
+                dr["路径"] = Path.Combine(Path.GetDirectoryName(path), filename + extion);
             }
         }
     }

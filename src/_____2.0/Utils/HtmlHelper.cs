@@ -24,7 +24,7 @@ namespace PriroTor.Utils
             {
                 HttpWebRequest request = null;//http请求服务器
                 HttpWebResponse response = null;//http服务器（连接）响应
-                if (!Regex.IsMatch((string)url, "^http://", RegexOptions.IgnoreCase)) url = "http://" + url;
+                if (!Regex.IsMatch((string)url, "^https?://", RegexOptions.IgnoreCase)) url = "http://" + url;
                 request = HttpWebRequest.Create((string)url) as HttpWebRequest;
                 request.Timeout = 5000;
                 request.ReadWriteTimeout = 60000;
@@ -90,7 +90,7 @@ namespace PriroTor.Utils
                     bool istrue = (arr.Length == 3);
                     if (istrue)
                     {
-                        double region = double.Parse(arr[0].Trim());
+                        double region = double.Parse(arr[0].Trim(), System.Globalization.CultureInfo.InvariantCulture);
                         upgradeUrl = arr[1].Trim();
                         message = arr[2].Trim();
                         result = (curVersion < region);

@@ -23,7 +23,7 @@ namespace PriroTor.Utils
         /// </summary>
         public int GetImageIndex(string path)
         {
-            string key = Path.GetExtension(path).ToLower();
+            string key = "*" + Path.GetExtension(path).ToLower();
             int index = smallImageList.Images.IndexOfKey(key);
             if (index != -1)
                 return index;

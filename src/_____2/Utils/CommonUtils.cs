@@ -26,7 +26,7 @@ namespace PriroTor.Utils
         public static bool IsDirectory(string filepath)
         {
             FileInfo fi = new FileInfo(filepath);
-            bool isFile = ((fi.Attributes & FileAttributes.Directory) != 0);
+            bool isFile = ((int)fi.Attributes != -1 && (fi.Attributes & FileAttributes.Directory) != 0);
             if (isFile)
                 return true;
             else

@@ -142,7 +142,7 @@ namespace PriroTor.Forms
             Regex regex = new Regex(pattern, RegexOptions.Singleline);
             MatchCollection matches = regex.Matches(input);
             string result;
-            if (matches.Count >= count)
+            if (count > 0 && matches.Count >= count)
             {
                 result = matches[count - 1].Value;
             }
@@ -170,27 +170,27 @@ namespace PriroTor.Forms
             {
                 case "":
                     {
-                        result = GetValue(@"&zm\((?<other>[^\)]*)\)", fileName, int.Parse(capture));
+                        result = GetValue(@"\((?<other>[^\)]*)\)", fileName, int.Parse(capture));
                         break;
                     }
                 case "默认":
                     {
-                        result = GetValue(@"&zm(?<other>[\d]+)", fileName, int.Parse(capture));
+                        result = GetValue(@"(?<other>[\d]+)", fileName, int.Parse(capture));
                         break;
                     }
                 case "小写":
                     {
-                        result = GetValue(@"&zm小\((?<other>[^\)]*)\)", fileName, int.Parse(capture));
+                        result = GetValue(@"\((?<other>[^\)]*)\)", fileName, int.Parse(capture));
                         break;
                     }
                 case "大写":
                     {
-                        result = GetValue(@"&zm大\((?<other>[^\)]*)\)", fileName, int.Parse(capture));
+                        result = GetValue(@"\((?<other>[^\)]*)\)", fileName, int.Parse(capture));
                         break;
                     }
                 case "不带后缀":
                     {
-                        result = GetValue(@"&zm(?<other>[\d]+)", fileName, int.Parse(capture));
+                        result = GetValue(@"(?<other>[\d]+)", fileName, int.Parse(capture));
                         break;
                     }
             }

@@ -17,7 +17,7 @@ namespace Spirit
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void btnout_Click(object sender, EventArgs e)
         {
-            FrmBatchFolders frm = new FrmBatchFolders();
+            using FrmBatchFolders frm = new FrmBatchFolders();
             if (frm.ShowDialog() == DialogResult.OK) GetData(frm.FileNames);
         }
 
@@ -25,7 +25,7 @@ namespace Spirit
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void bbatchfile_Click(object sender, EventArgs e)
         {
-            FrmBatchFiles frm = new FrmBatchFiles();
+            using FrmBatchFiles frm = new FrmBatchFiles();
             if (frm.ShowDialog() == DialogResult.OK) GetData(frm.FileNames);
         }
 
@@ -33,7 +33,7 @@ namespace Spirit
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void btnreplacein_Click(object sender, EventArgs e)
         {
-            FrmExchange frm = new FrmExchange(dtContext);
+            using FrmExchange frm = new FrmExchange(dtContext);
             if (frm.ShowDialog() == DialogResult.OK)
             {
                 lvFile.Refresh();
