@@ -15,23 +15,23 @@ namespace Spirit
     {
         //批量选择文件夹
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void btnout_Click(object sender, EventArgs e)
+        private void BatchFolders_Click(object sender, EventArgs e)
         {
             using FrmBatchFolders frm = new FrmBatchFolders();
-            if (frm.ShowDialog() == DialogResult.OK) GetData(frm.FileNames);
+            if (frm.ShowDialog() == DialogResult.OK) AddFiles(frm.FileNames);
         }
 
         //批量选择文件
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void bbatchfile_Click(object sender, EventArgs e)
+        private void BatchFiles_Click(object sender, EventArgs e)
         {
             using FrmBatchFiles frm = new FrmBatchFiles();
-            if (frm.ShowDialog() == DialogResult.OK) GetData(frm.FileNames);
+            if (frm.ShowDialog() == DialogResult.OK) AddFiles(frm.FileNames);
         }
 
         //批量替换
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void btnreplacein_Click(object sender, EventArgs e)
+        private void PatternReplace_Click(object sender, EventArgs e)
         {
             using FrmExchange frm = new FrmExchange(dtContext);
             if (frm.ShowDialog() == DialogResult.OK)
@@ -41,24 +41,24 @@ namespace Spirit
         }
 
         /// <summary>
-        /// 计时结束或目标已确定时停止计时，并询问是否处理目标文件夹
+        /// 计时结束或已得到新版本时停止计时，并询问是否打开更新页面
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void timer1_Tick(object sender, EventArgs e)
+        private void UpgradeTimer_Tick(object sender, EventArgs e)
         {
-            TreeWidth++;
+            UpgradeTicks++;
 
-            if (TreeWidth > 10) //超时
+            if (UpgradeTicks > 10) //超时
             {
-                RefreshTimes.Stop();
+                UpgradeTimer.Stop();
             }
 
-            if (HtmlPath != "" && DownloadUrl != "")
+            if (UpgradeUrl != "" && UpgradeMessage != "")
             {
-                RefreshTimes.Stop();
+                UpgradeTimer.Stop();
 
                 if (MessageBox.Show(
-                    DownloadUrl + "\r\n真的要放弃当前变况吗？",
+                    UpgradeMessage + "\r\n真的要放弃当前变况吗？",
                     "文件名精灵",
                     MessageBoxButtons.YesNo,
                     MessageBoxIcon.Asterisk) == DialogResult.Yes)
@@ -66,7 +66,7 @@ namespace Spirit
                     try
                     {
                         this.Cursor = Cursors.WaitCursor;
-                        System.Diagnostics.Process.Start(HtmlPath);
+                        System.Diagnostics.Process.Start(UpgradeUrl);
                     }
                     catch
                     {

@@ -188,7 +188,7 @@ namespace Spirit
             CountLab.Text = "0 个文件";
         }
 
-        private void MenuAction_Click(object o, EventArgs t)
+        private void Exit_Click(object o, EventArgs t)
         {
             Application.Exit();
         }
@@ -206,7 +206,7 @@ namespace Spirit
 
         private void ContextMenu_Opening(object o, System.ComponentModel.CancelEventArgs t)
         {
-            reName.Enabled = lvFile.SelectedIndices.Count != 0;
+            OpenFileLocation.Enabled = lvFile.SelectedIndices.Count != 0;
         }
 
         private void OpenFileLocation_Click(object o, EventArgs t)

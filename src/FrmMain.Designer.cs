@@ -13,7 +13,7 @@ namespace Spirit
 			this.components = new System.ComponentModel.Container();
 			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(FrmMain));
 			this.AppListMenu = new System.Windows.Forms.ContextMenuStrip(this.components);
-			this.reName = new System.Windows.Forms.ToolStripMenuItem();
+			this.OpenFileLocation = new System.Windows.Forms.ToolStripMenuItem();
 			this.StatusLab = new System.Windows.Forms.ToolStripStatusLabel();
 			this.CountLab = new System.Windows.Forms.ToolStripStatusLabel();
 			this.SS1 = new System.Windows.Forms.StatusStrip();
@@ -21,22 +21,22 @@ namespace Spirit
 			this.Menu4Item1 = new System.Windows.Forms.ToolStripMenuItem();
 			this.MenuMain = new System.Windows.Forms.MenuStrip();
 			this.Menu1 = new System.Windows.Forms.ToolStripMenuItem();
-			this.Tbt_cw_2 = new System.Windows.Forms.ToolStripMenuItem();
+			this.Menu1Item1 = new System.Windows.Forms.ToolStripMenuItem();
 			this.Menu2 = new System.Windows.Forms.ToolStripMenuItem();
 			this.Menu2Sub = new System.Windows.Forms.ToolStripMenuItem();
 			this.Menu2SubItem1 = new System.Windows.Forms.ToolStripMenuItem();
-			this.Tbt_cw = new System.Windows.Forms.ToolStripMenuItem();
+			this.Menu2SubItem2 = new System.Windows.Forms.ToolStripMenuItem();
 			this.Menu2SubItem3 = new System.Windows.Forms.ToolStripMenuItem();
 			this.Menu2SubMenu = new System.Windows.Forms.ToolStripMenuItem();
-			this.LBCapyLastFile = new System.Windows.Forms.ToolStripMenuItem();
+			this.Menu2SubMenuItem1 = new System.Windows.Forms.ToolStripMenuItem();
 			this.Menu2SubMenuItem2 = new System.Windows.Forms.ToolStripMenuItem();
 			this.Menu2SubMenuItem3 = new System.Windows.Forms.ToolStripMenuItem();
 			this.Menu2Item2 = new System.Windows.Forms.ToolStripMenuItem();
 			this.Menu3 = new System.Windows.Forms.ToolStripMenuItem();
-			this.state_0 = new System.Windows.Forms.ToolStripMenuItem();
-			this.LBquickStopTimer = new System.Windows.Forms.ToolStripMenuItem();
+			this.Menu3Item1 = new System.Windows.Forms.ToolStripMenuItem();
+			this.Menu3Item2 = new System.Windows.Forms.ToolStripMenuItem();
 			this.ToolMain = new System.Windows.Forms.ToolStrip();
-			this.LBcheckFiles = new System.Windows.Forms.ToolStripButton();
+			this.ToolBtn1 = new System.Windows.Forms.ToolStripButton();
 			this.ToolBtn2 = new System.Windows.Forms.ToolStripButton();
 			this.ToolBtn3 = new System.Windows.Forms.ToolStripButton();
 			this.ToolSep1 = new System.Windows.Forms.ToolStripSeparator();
@@ -46,13 +46,13 @@ namespace Spirit
 			this.ToolSep2 = new System.Windows.Forms.ToolStripSeparator();
 			this.ToolBtn7 = new System.Windows.Forms.ToolStripButton();
 			this.ToolBtn8 = new System.Windows.Forms.ToolStripButton();
-			this.loadDowner = new System.Windows.Forms.ToolStripButton();
+			this.ToolBtn9 = new System.Windows.Forms.ToolStripButton();
 			this.ToolBtn10 = new System.Windows.Forms.ToolStripButton();
 			this.ToolSep3 = new System.Windows.Forms.ToolStripSeparator();
-			this.LBSpeed = new System.Windows.Forms.ToolStripButton();
+			this.ToolBtn11 = new System.Windows.Forms.ToolStripButton();
 			this.ToolBtn12 = new System.Windows.Forms.ToolStripButton();
 			this.ToolSep4 = new System.Windows.Forms.ToolStripSeparator();
-			this.Tbt_Fw = new System.Windows.Forms.ToolStripButton();
+			this.ToolBtn13 = new System.Windows.Forms.ToolStripButton();
 			this.ToolBtn14 = new System.Windows.Forms.ToolStripButton();
 			this.ToolSep5 = new System.Windows.Forms.ToolStripSeparator();
 			this.ToolBtn15 = new System.Windows.Forms.ToolStripButton();
@@ -65,31 +65,31 @@ namespace Spirit
 			this.DropItem3 = new System.Windows.Forms.ToolStripMenuItem();
 			this.DropItem4 = new System.Windows.Forms.ToolStripMenuItem();
 			this.ToolSep7 = new System.Windows.Forms.ToolStripSeparator();
-			this.PanOfVideo = new System.Windows.Forms.Panel();
+			this.PanMain = new System.Windows.Forms.Panel();
 			this.lvFile = new System.Windows.Forms.ListView();
-			this.RefreshTimes = new System.Windows.Forms.Timer(this.components);
+			this.UpgradeTimer = new System.Windows.Forms.Timer(this.components);
 			this.Menu2Item3 = new System.Windows.Forms.ToolStripMenuItem();
 			this.AppListMenu.SuspendLayout();
 			this.SS1.SuspendLayout();
 			this.MenuMain.SuspendLayout();
 			this.ToolMain.SuspendLayout();
-			this.PanOfVideo.SuspendLayout();
+			this.PanMain.SuspendLayout();
 			this.SuspendLayout();
 			// 
 			// AppListMenu
 			// 
 			this.AppListMenu.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.reName});
+            this.OpenFileLocation});
 			this.AppListMenu.Name = "AppListMenu";
 			this.AppListMenu.Size = new System.Drawing.Size(161, 26);
 			this.AppListMenu.Opening += new System.ComponentModel.CancelEventHandler(this.ContextMenu_Opening);
 			// 
-			// reName
+			// OpenFileLocation
 			// 
-			this.reName.Name = "reName";
-			this.reName.Size = new System.Drawing.Size(160, 22);
-			this.reName.Text = "打开文件所在位置";
-			this.reName.Click += new System.EventHandler(this.OpenFileLocation_Click);
+			this.OpenFileLocation.Name = "OpenFileLocation";
+			this.OpenFileLocation.Size = new System.Drawing.Size(160, 22);
+			this.OpenFileLocation.Text = "打开文件所在位置";
+			this.OpenFileLocation.Click += new System.EventHandler(this.OpenFileLocation_Click);
 			// 
 			// StatusLab
 			// 
@@ -150,17 +150,17 @@ namespace Spirit
 			// Menu1
 			// 
 			this.Menu1.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.Tbt_cw_2});
+            this.Menu1Item1});
 			this.Menu1.Name = "Menu1";
 			this.Menu1.Size = new System.Drawing.Size(58, 21);
 			this.Menu1.Text = "文件";
 			// 
-			// Tbt_cw_2
+			// Menu1Item1
 			// 
-			this.Tbt_cw_2.Name = "Tbt_cw_2";
-			this.Tbt_cw_2.Size = new System.Drawing.Size(116, 22);
-			this.Tbt_cw_2.Text = "退出";
-			this.Tbt_cw_2.Click += new System.EventHandler(this.MenuAction_Click);
+			this.Menu1Item1.Name = "Menu1Item1";
+			this.Menu1Item1.Size = new System.Drawing.Size(116, 22);
+			this.Menu1Item1.Text = "退出";
+			this.Menu1Item1.Click += new System.EventHandler(this.Exit_Click);
 			// 
 			// Menu2
 			// 
@@ -177,7 +177,7 @@ namespace Spirit
 			// 
 			this.Menu2Sub.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.Menu2SubItem1,
-            this.Tbt_cw,
+            this.Menu2SubItem2,
             this.Menu2SubItem3,
             this.Menu2SubMenu});
 			this.Menu2Sub.Name = "Menu2Sub";
@@ -191,12 +191,12 @@ namespace Spirit
 			this.Menu2SubItem1.Text = "空格";
 			this.Menu2SubItem1.Click += new System.EventHandler(this.DeleteSpace_Click);
 			// 
-			// Tbt_cw
+			// Menu2SubItem2
 			// 
-			this.Tbt_cw.Name = "Tbt_cw";
-			this.Tbt_cw.Size = new System.Drawing.Size(180, 22);
-			this.Tbt_cw.Text = "数字";
-			this.Tbt_cw.Click += new System.EventHandler(this.DeleteNumber_Click);
+			this.Menu2SubItem2.Name = "Menu2SubItem2";
+			this.Menu2SubItem2.Size = new System.Drawing.Size(180, 22);
+			this.Menu2SubItem2.Text = "数字";
+			this.Menu2SubItem2.Click += new System.EventHandler(this.DeleteNumber_Click);
 			// 
 			// Menu2SubItem3
 			// 
@@ -208,19 +208,19 @@ namespace Spirit
 			// Menu2SubMenu
 			// 
 			this.Menu2SubMenu.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.LBCapyLastFile,
+            this.Menu2SubMenuItem1,
             this.Menu2SubMenuItem2,
             this.Menu2SubMenuItem3});
 			this.Menu2SubMenu.Name = "Menu2SubMenu";
 			this.Menu2SubMenu.Size = new System.Drawing.Size(180, 22);
 			this.Menu2SubMenu.Text = "字母";
 			// 
-			// LBCapyLastFile
+			// Menu2SubMenuItem1
 			// 
-			this.LBCapyLastFile.Name = "LBCapyLastFile";
-			this.LBCapyLastFile.Size = new System.Drawing.Size(180, 22);
-			this.LBCapyLastFile.Text = "小写字母";
-			this.LBCapyLastFile.Click += new System.EventHandler(this.DeleteLowerCase_Click);
+			this.Menu2SubMenuItem1.Name = "Menu2SubMenuItem1";
+			this.Menu2SubMenuItem1.Size = new System.Drawing.Size(180, 22);
+			this.Menu2SubMenuItem1.Text = "小写字母";
+			this.Menu2SubMenuItem1.Click += new System.EventHandler(this.DeleteLowerCase_Click);
 			// 
 			// Menu2SubMenuItem2
 			// 
@@ -241,36 +241,36 @@ namespace Spirit
 			this.Menu2Item2.Name = "Menu2Item2";
 			this.Menu2Item2.Size = new System.Drawing.Size(229, 22);
 			this.Menu2Item2.Text = "随机排序";
-			this.Menu2Item2.Click += new System.EventHandler(this.SortByColA);
+			this.Menu2Item2.Click += new System.EventHandler(this.RandomOrder_Click);
 			// 
 			// Menu3
 			// 
 			this.Menu3.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.state_0,
-            this.LBquickStopTimer});
+            this.Menu3Item1,
+            this.Menu3Item2});
 			this.Menu3.Name = "Menu3";
 			this.Menu3.Size = new System.Drawing.Size(59, 21);
 			this.Menu3.Text = "批量";
 			// 
-			// state_0
+			// Menu3Item1
 			// 
-			this.state_0.Name = "state_0";
-			this.state_0.Size = new System.Drawing.Size(220, 22);
-			this.state_0.Text = "批量选择文件夹";
-			this.state_0.Click += new System.EventHandler(this.btnout_Click);
+			this.Menu3Item1.Name = "Menu3Item1";
+			this.Menu3Item1.Size = new System.Drawing.Size(220, 22);
+			this.Menu3Item1.Text = "批量选择文件夹";
+			this.Menu3Item1.Click += new System.EventHandler(this.BatchFolders_Click);
 			// 
-			// LBquickStopTimer
+			// Menu3Item2
 			// 
-			this.LBquickStopTimer.Name = "LBquickStopTimer";
-			this.LBquickStopTimer.Size = new System.Drawing.Size(220, 22);
-			this.LBquickStopTimer.Text = "批量选择文件";
-			this.LBquickStopTimer.Click += new System.EventHandler(this.bbatchfile_Click);
+			this.Menu3Item2.Name = "Menu3Item2";
+			this.Menu3Item2.Size = new System.Drawing.Size(220, 22);
+			this.Menu3Item2.Text = "批量选择文件";
+			this.Menu3Item2.Click += new System.EventHandler(this.BatchFiles_Click);
 			// 
 			// ToolMain
 			// 
 			this.ToolMain.BackColor = System.Drawing.Color.White;
 			this.ToolMain.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.LBcheckFiles,
+            this.ToolBtn1,
             this.ToolBtn2,
             this.ToolBtn3,
             this.ToolSep1,
@@ -280,13 +280,13 @@ namespace Spirit
             this.ToolSep2,
             this.ToolBtn7,
             this.ToolBtn8,
-            this.loadDowner,
+            this.ToolBtn9,
             this.ToolBtn10,
             this.ToolSep3,
-            this.LBSpeed,
+            this.ToolBtn11,
             this.ToolBtn12,
             this.ToolSep4,
-            this.Tbt_Fw,
+            this.ToolBtn13,
             this.ToolBtn14,
             this.ToolSep5,
             this.ToolBtn15,
@@ -301,16 +301,16 @@ namespace Spirit
 			this.ToolMain.TabIndex = 8;
 			this.ToolMain.Text = "ToolMain";
 			// 
-			// LBcheckFiles
+			// ToolBtn1
 			// 
-			this.LBcheckFiles.Image = ((System.Drawing.Image)(resources.GetObject("LBcheckFiles.Image")));
-			this.LBcheckFiles.ImageTransparentColor = System.Drawing.Color.Magenta;
-			this.LBcheckFiles.Name = "LBcheckFiles";
-			this.LBcheckFiles.Size = new System.Drawing.Size(60, 37);
-			this.LBcheckFiles.Text = "添加文件";
-			this.LBcheckFiles.TextAlign = System.Drawing.ContentAlignment.BottomCenter;
-			this.LBcheckFiles.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
-			this.LBcheckFiles.Click += new System.EventHandler(this.files_Click);
+			this.ToolBtn1.Image = ((System.Drawing.Image)(resources.GetObject("ToolBtn1.Image")));
+			this.ToolBtn1.ImageTransparentColor = System.Drawing.Color.Magenta;
+			this.ToolBtn1.Name = "ToolBtn1";
+			this.ToolBtn1.Size = new System.Drawing.Size(60, 37);
+			this.ToolBtn1.Text = "添加文件";
+			this.ToolBtn1.TextAlign = System.Drawing.ContentAlignment.BottomCenter;
+			this.ToolBtn1.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
+			this.ToolBtn1.Click += new System.EventHandler(this.AddFiles_Click);
 			// 
 			// ToolBtn2
 			// 
@@ -321,7 +321,7 @@ namespace Spirit
 			this.ToolBtn2.Text = "添加文件夹";
 			this.ToolBtn2.TextAlign = System.Drawing.ContentAlignment.BottomCenter;
 			this.ToolBtn2.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
-			this.ToolBtn2.Click += new System.EventHandler(this.hFolder_Click);
+			this.ToolBtn2.Click += new System.EventHandler(this.AddFolder_Click);
 			// 
 			// ToolBtn3
 			// 
@@ -332,7 +332,7 @@ namespace Spirit
 			this.ToolBtn3.Text = "含子文件夹";
 			this.ToolBtn3.TextAlign = System.Drawing.ContentAlignment.BottomCenter;
 			this.ToolBtn3.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
-			this.ToolBtn3.Click += new System.EventHandler(this.fFolder_Click);
+			this.ToolBtn3.Click += new System.EventHandler(this.AddFolderWithSubfolders_Click);
 			// 
 			// ToolSep1
 			// 
@@ -399,16 +399,16 @@ namespace Spirit
 			this.ToolBtn8.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
 			this.ToolBtn8.Click += new System.EventHandler(this.btnDelete_Click);
 			// 
-			// loadDowner
+			// ToolBtn9
 			// 
-			this.loadDowner.Image = ((System.Drawing.Image)(resources.GetObject("loadDowner.Image")));
-			this.loadDowner.ImageAlign = System.Drawing.ContentAlignment.BottomCenter;
-			this.loadDowner.ImageTransparentColor = System.Drawing.Color.Magenta;
-			this.loadDowner.Name = "loadDowner";
-			this.loadDowner.Size = new System.Drawing.Size(60, 37);
-			this.loadDowner.Text = "大小写";
-			this.loadDowner.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
-			this.loadDowner.Click += new System.EventHandler(this.ChangeCase_Click);
+			this.ToolBtn9.Image = ((System.Drawing.Image)(resources.GetObject("ToolBtn9.Image")));
+			this.ToolBtn9.ImageAlign = System.Drawing.ContentAlignment.BottomCenter;
+			this.ToolBtn9.ImageTransparentColor = System.Drawing.Color.Magenta;
+			this.ToolBtn9.Name = "ToolBtn9";
+			this.ToolBtn9.Size = new System.Drawing.Size(60, 37);
+			this.ToolBtn9.Text = "大小写";
+			this.ToolBtn9.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
+			this.ToolBtn9.Click += new System.EventHandler(this.ChangeCase_Click);
 			// 
 			// ToolBtn10
 			// 
@@ -426,16 +426,16 @@ namespace Spirit
 			this.ToolSep3.Name = "ToolSep3";
 			this.ToolSep3.Size = new System.Drawing.Size(6, 40);
 			// 
-			// LBSpeed
+			// ToolBtn11
 			// 
-			this.LBSpeed.Image = ((System.Drawing.Image)(resources.GetObject("LBSpeed.Image")));
-			this.LBSpeed.ImageAlign = System.Drawing.ContentAlignment.BottomCenter;
-			this.LBSpeed.ImageTransparentColor = System.Drawing.Color.Magenta;
-			this.LBSpeed.Name = "LBSpeed";
-			this.LBSpeed.Size = new System.Drawing.Size(60, 37);
-			this.LBSpeed.Text = "随机名称";
-			this.LBSpeed.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
-			this.LBSpeed.Click += new System.EventHandler(this.RandomRename_Click);
+			this.ToolBtn11.Image = ((System.Drawing.Image)(resources.GetObject("ToolBtn11.Image")));
+			this.ToolBtn11.ImageAlign = System.Drawing.ContentAlignment.BottomCenter;
+			this.ToolBtn11.ImageTransparentColor = System.Drawing.Color.Magenta;
+			this.ToolBtn11.Name = "ToolBtn11";
+			this.ToolBtn11.Size = new System.Drawing.Size(60, 37);
+			this.ToolBtn11.Text = "随机名称";
+			this.ToolBtn11.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
+			this.ToolBtn11.Click += new System.EventHandler(this.RandomRename_Click);
 			// 
 			// ToolBtn12
 			// 
@@ -453,16 +453,16 @@ namespace Spirit
 			this.ToolSep4.Name = "ToolSep4";
 			this.ToolSep4.Size = new System.Drawing.Size(6, 40);
 			// 
-			// Tbt_Fw
+			// ToolBtn13
 			// 
-			this.Tbt_Fw.Image = ((System.Drawing.Image)(resources.GetObject("Tbt_Fw.Image")));
-			this.Tbt_Fw.ImageAlign = System.Drawing.ContentAlignment.BottomCenter;
-			this.Tbt_Fw.ImageTransparentColor = System.Drawing.Color.Magenta;
-			this.Tbt_Fw.Name = "Tbt_Fw";
-			this.Tbt_Fw.Size = new System.Drawing.Size(60, 37);
-			this.Tbt_Fw.Text = "批量替换";
-			this.Tbt_Fw.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
-			this.Tbt_Fw.Click += new System.EventHandler(this.btnreplacein_Click);
+			this.ToolBtn13.Image = ((System.Drawing.Image)(resources.GetObject("ToolBtn13.Image")));
+			this.ToolBtn13.ImageAlign = System.Drawing.ContentAlignment.BottomCenter;
+			this.ToolBtn13.ImageTransparentColor = System.Drawing.Color.Magenta;
+			this.ToolBtn13.Name = "ToolBtn13";
+			this.ToolBtn13.Size = new System.Drawing.Size(60, 37);
+			this.ToolBtn13.Text = "批量替换";
+			this.ToolBtn13.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
+			this.ToolBtn13.Click += new System.EventHandler(this.PatternReplace_Click);
 			// 
 			// ToolBtn14
 			// 
@@ -500,7 +500,7 @@ namespace Spirit
 			this.ToolBtn16.Size = new System.Drawing.Size(60, 37);
 			this.ToolBtn16.Text = "检查重名";
 			this.ToolBtn16.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
-			this.ToolBtn16.Click += new System.EventHandler(this.BtnRestore_Click);
+			this.ToolBtn16.Click += new System.EventHandler(this.CheckDuplicates_Click);
 			// 
 			// ToolSep6
 			// 
@@ -516,7 +516,7 @@ namespace Spirit
 			this.ToolBtn17.Size = new System.Drawing.Size(60, 37);
 			this.ToolBtn17.Text = "开始更名";
 			this.ToolBtn17.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
-			this.ToolBtn17.Click += new System.EventHandler(this.MoveBatch_Click);
+			this.ToolBtn17.Click += new System.EventHandler(this.StartRename_Click);
 			// 
 			// ToolDrop
 			// 
@@ -566,32 +566,32 @@ namespace Spirit
 			this.ToolSep7.Name = "ToolSep7";
 			this.ToolSep7.Size = new System.Drawing.Size(6, 40);
 			// 
-			// PanOfVideo
+			// PanMain
 			// 
-			this.PanOfVideo.Controls.Add(this.lvFile);
-			this.PanOfVideo.Dock = System.Windows.Forms.DockStyle.Fill;
-			this.PanOfVideo.Location = new System.Drawing.Point(0, 65);
-			this.PanOfVideo.Name = "PanOfVideo";
-			this.PanOfVideo.Padding = new System.Windows.Forms.Padding(5, 0, 5, 5);
-			this.PanOfVideo.Size = new System.Drawing.Size(1203, 520);
-			this.PanOfVideo.TabIndex = 11;
+			this.PanMain.Controls.Add(this.lvFile);
+			this.PanMain.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.PanMain.Location = new System.Drawing.Point(0, 65);
+			this.PanMain.Name = "PanMain";
+			this.PanMain.Padding = new System.Windows.Forms.Padding(5, 0, 5, 5);
+			this.PanMain.Size = new System.Drawing.Size(1203, 520);
+			this.PanMain.TabIndex = 11;
 			// 
-			// FileList
+			// lvFile
 			// 
 			this.lvFile.ContextMenuStrip = this.AppListMenu;
 			this.lvFile.Dock = System.Windows.Forms.DockStyle.Fill;
 			this.lvFile.Font = new System.Drawing.Font("华文中宋", 11F);
 			this.lvFile.Location = new System.Drawing.Point(5, 0);
-			this.lvFile.Name = "FileList";
+			this.lvFile.Name = "lvFile";
 			this.lvFile.Size = new System.Drawing.Size(1193, 515);
 			this.lvFile.TabIndex = 1;
 			this.lvFile.UseCompatibleStateImageBehavior = false;
 			// 
-			// RefreshTimes
+			// UpgradeTimer
 			// 
-			this.RefreshTimes.Enabled = true;
-			this.RefreshTimes.Interval = 1000;
-			this.RefreshTimes.Tick += new System.EventHandler(this.timer1_Tick);
+			this.UpgradeTimer.Enabled = true;
+			this.UpgradeTimer.Interval = 1000;
+			this.UpgradeTimer.Tick += new System.EventHandler(this.UpgradeTimer_Tick);
 			// 
 			// Menu2Item3
 			// 
@@ -605,7 +605,7 @@ namespace Spirit
 			this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
 			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
 			this.ClientSize = new System.Drawing.Size(1203, 607);
-			this.Controls.Add(this.PanOfVideo);
+			this.Controls.Add(this.PanMain);
 			this.Controls.Add(this.ToolMain);
 			this.Controls.Add(this.SS1);
 			this.Controls.Add(this.MenuMain);
@@ -614,7 +614,7 @@ namespace Spirit
 			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
 			this.Text = "文件名精灵2.0";
 			this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.FrmMain_FormClosing);
-			this.Load += new System.EventHandler(this.Form1_Load);
+			this.Load += new System.EventHandler(this.FrmMain_Load);
 			this.AppListMenu.ResumeLayout(false);
 			this.SS1.ResumeLayout(false);
 			this.SS1.PerformLayout();
@@ -622,7 +622,7 @@ namespace Spirit
 			this.MenuMain.PerformLayout();
 			this.ToolMain.ResumeLayout(false);
 			this.ToolMain.PerformLayout();
-			this.PanOfVideo.ResumeLayout(false);
+			this.PanMain.ResumeLayout(false);
 			this.ResumeLayout(false);
 			this.PerformLayout();
 		}

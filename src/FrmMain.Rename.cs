@@ -99,7 +99,7 @@ namespace Spirit
                 this.lvFile.Refresh();
             }
         }
-        private void MoveBatch_Click(object o, EventArgs t)
+        private void StartRename_Click(object o, EventArgs t)
         {
             if (IsFileListEmpty())
                 return;
@@ -108,7 +108,7 @@ namespace Spirit
                 return;
             lvFile.Refresh();
         }
-        private void BtnRestore_Click(object o, EventArgs t)
+        private void CheckDuplicates_Click(object o, EventArgs t)
         {
             if (IsFileListEmpty())
                 return;
@@ -153,7 +153,7 @@ namespace Spirit
             }
             lvFile.Refresh();
         }
-        private void SortByColA(object o, EventArgs t)
+        private void RandomOrder_Click(object o, EventArgs t)
         {
             if (IsFileListEmpty())
                 return;

@@ -12,9 +12,9 @@ namespace Spirit
 {
     public partial class FrmMain : Form
     {
-        private volatile string HtmlPath = "";
-        private volatile string DownloadUrl = "";
-        private volatile int TreeWidth;
+        private volatile string UpgradeUrl = "";
+        private volatile string UpgradeMessage = "";
+        private volatile int UpgradeTicks;
         private DataTable dtContext;
         private IconImageProvider iconImageProvider;
         private System.ComponentModel.IContainer components = null;
@@ -22,10 +22,10 @@ namespace Spirit
         private ToolStripStatusLabel StatusLab;
         private ToolStripStatusLabel CountLab;
         private StatusStrip SS1;
-        private ToolStripMenuItem reName;
+        private ToolStripMenuItem OpenFileLocation;
         private MenuStrip MenuMain;
         private ToolStrip ToolMain;
-        private ToolStripButton LBcheckFiles;
+        private ToolStripButton ToolBtn1;
         private ToolStripButton ToolBtn2;
         private ToolStripButton ToolBtn3;
         private ToolStripButton ToolBtn4;
@@ -37,39 +37,39 @@ namespace Spirit
         private ToolStripSeparator ToolSep2;
         private ToolStripMenuItem Menu4;
         private ToolStripSeparator ToolSep3;
-        private ToolStripButton loadDowner;
+        private ToolStripButton ToolBtn9;
         private ToolStripSeparator ToolSep4;
         private ToolStripButton ToolBtn10;
-        private ToolStripButton LBSpeed;
+        private ToolStripButton ToolBtn11;
         private ToolStripButton ToolBtn12;
-        private ToolStripButton Tbt_Fw;
+        private ToolStripButton ToolBtn13;
         private ToolStripSeparator ToolSep5;
         private ToolStripButton ToolBtn14;
         private ToolStripButton ToolBtn15;
         private ToolStripDropDownButton ToolDrop;
         private ToolStripMenuItem Menu4Item1;
         private ToolStripMenuItem Menu1;
-        private ToolStripMenuItem Tbt_cw_2;
+        private ToolStripMenuItem Menu1Item1;
         private ToolStripMenuItem Menu2;
-        private Panel PanOfVideo;
+        private Panel PanMain;
         private ListView lvFile;
         private ToolStripMenuItem Menu2Sub;
         private ToolStripMenuItem Menu2SubItem1;
         private ToolStripButton ToolBtn16;
         private ToolStripSeparator ToolSep6;
         private ToolStripButton ToolBtn17;
-        private ToolStripMenuItem Tbt_cw;
+        private ToolStripMenuItem Menu2SubItem2;
         private ToolStripSeparator ToolSep7;
-        private System.Windows.Forms.Timer RefreshTimes;
+        private System.Windows.Forms.Timer UpgradeTimer;
         private ToolStripMenuItem Menu2SubItem3;
         private ToolStripMenuItem Menu2SubMenu;
-        private ToolStripMenuItem LBCapyLastFile;
+        private ToolStripMenuItem Menu2SubMenuItem1;
         private ToolStripMenuItem Menu2SubMenuItem2;
         private ToolStripMenuItem Menu2SubMenuItem3;
         private ToolStripMenuItem Menu2Item2;
         private ToolStripMenuItem Menu3;
-        private ToolStripMenuItem state_0;
-        private ToolStripMenuItem LBquickStopTimer;
+        private ToolStripMenuItem Menu3Item1;
+        private ToolStripMenuItem Menu3Item2;
         private ToolStripMenuItem DropItem1;
         private ToolStripMenuItem DropItem2;
         private ToolStripMenuItem DropItem3;
@@ -79,33 +79,33 @@ namespace Spirit
         public FrmMain()
         {
             InitializeComponent();
-            CreateToolStripData();
+            CreateDataTable();
         }
 
         #region Event
-        private void Form1_Load(object sender, EventArgs e)
+        private void FrmMain_Load(object sender, EventArgs e)
         {
-            this.InitTreeView();
+            this.InitFileList();
             iconImageProvider = new IconImageProvider(this.lvFile.SmallImageList, this.lvFile.LargeImageList);
-            Thread downloadThread = new Thread(new ThreadStart(RemoteDownLoad));
-            downloadThread.Start();
+            Thread upgradeThread = new Thread(new ThreadStart(CheckUpgrade));
+            upgradeThread.Start();
         }
 
-        private void RemoteDownLoad()
+        private void CheckUpgrade()
         {
-            string tempPath = "";
-            string tempDownloadUrl = "";
-            bool isNeedUp = HtmlHelper.NeedUpGrade(SoftWare.FileNameSpirit, 2d, ref tempPath, ref tempDownloadUrl);
+            string tempUrl = "";
+            string tempMessage = "";
+            bool isNeedUp = HtmlHelper.NeedUpGrade(SoftWare.FileNameSpirit, 2d, ref tempUrl, ref tempMessage);
             if (!isNeedUp)
                 return;
-            this.HtmlPath = tempPath;
-            this.DownloadUrl = tempDownloadUrl;
+            this.UpgradeUrl = tempUrl;
+            this.UpgradeMessage = tempMessage;
         }
 
         /// <summary>
         /// 创建文件列表的数据表.
         /// </summary>
-        private void CreateToolStripData()
+        private void CreateDataTable()
         {
             this.dtContext = new DataTable();
             this.dtContext.Columns.Add("fullname", typeof(string));
@@ -118,7 +118,7 @@ namespace Spirit
         /// <summary>
         /// 初始化文件列表.
         /// </summary>
-        private void InitTreeView()
+        private void InitFileList()
         {
             this.lvFile.SmallImageList = new ImageList();
             this.lvFile.SmallImageList.ImageSize = new Size(16, 16);
@@ -150,11 +150,11 @@ namespace Spirit
                     if (Directory.Exists(fileName))
                     {
                         string[] subDrives = Directory.GetFiles(fileName, "*.*", SearchOption.TopDirectoryOnly);
-                        this.GetData(subDrives);
+                        this.AddFiles(subDrives);
                     }
                     else//否则当做文件处理 
                     {
-                        this.GetData(new string[] { fileName });
+                        this.AddFiles(new string[] { fileName });
                     }
                 }
             }
@@ -180,7 +180,7 @@ namespace Spirit
             }
         }
 
-        private void files_Click(object sender, EventArgs e)
+        private void AddFiles_Click(object sender, EventArgs e)
         {
             try
             {
@@ -190,7 +190,7 @@ namespace Spirit
                 if (ofd.ShowDialog() == DialogResult.OK)
                 {
                     this.Cursor = Cursors.WaitCursor;
-                    this.GetData(ofd.FileNames);
+                    this.AddFiles(ofd.FileNames);
                 }
             }
             catch (Exception ex)
@@ -203,7 +203,7 @@ namespace Spirit
             }
         }
 
-        private void hFolder_Click(object sender, EventArgs e)
+        private void AddFolder_Click(object sender, EventArgs e)
         {
             FolderBrowserDialog fbd = new FolderBrowserDialog();
             fbd.ShowNewFolderButton = false;
@@ -215,7 +215,7 @@ namespace Spirit
             {
                 this.Cursor = Cursors.WaitCursor;
                 string[] subDrives = Directory.GetFiles(fbd.SelectedPath, "*.*", SearchOption.TopDirectoryOnly);
-                this.GetData(subDrives);
+                this.AddFiles(subDrives);
             }
             catch (Exception ex)
             {
@@ -227,7 +227,7 @@ namespace Spirit
             }
         }
 
-        private void fFolder_Click(object sender, EventArgs e)
+        private void AddFolderWithSubfolders_Click(object sender, EventArgs e)
         {
             FolderBrowserDialog fbd = new FolderBrowserDialog();
             fbd.ShowNewFolderButton = false;
@@ -240,7 +240,7 @@ namespace Spirit
             {
                 this.Cursor = Cursors.WaitCursor;
                 string[] subDrives = Directory.GetFiles(fbd.SelectedPath, "*.*", SearchOption.AllDirectories);
-                this.GetData(subDrives);
+                this.AddFiles(subDrives);
             }
             catch (Exception ex)
             {
@@ -256,7 +256,7 @@ namespace Spirit
         /// 在数据表中完成文件的添加，并刷新文件列表.
         /// </summary>
         /// <param name="fileNames"></param>
-        private void GetData(string[] fileNames)
+        private void AddFiles(string[] fileNames)
         {
             for (int i = 0; i < fileNames.Length; i++)
             {

@@ -38,7 +38,7 @@ namespace Spirit.Tests
             string dir = Ui.TempDir("a.txt", "b.jpg", "c.txt");
             var frm = Ui.Main();
             Ui.Answer(Ui.Choose(Paths(dir, "a.txt", "b.jpg")));
-            Ui.Click(frm, "files_Click");
+            Ui.Click(frm, "AddFiles_Click");
 
             Assert.Equal(Paths(dir, "a.txt", "b.jpg"), Sorted(frm, "fullname"));
             Assert.Equal(new[] { "a.txt", "b.jpg" }, Sorted(frm, "filename"));
@@ -53,7 +53,7 @@ namespace Spirit.Tests
             string dir = Ui.TempDir("a.txt", "sub/b.txt", "sub/deep/c.jpg");
             var frm = Ui.Main();
             Ui.Answer(Ui.Choose(dir));
-            Ui.Click(frm, "fFolder_Click");
+            Ui.Click(frm, "AddFolderWithSubfolders_Click");
 
             Assert.Equal(Paths(dir, "a.txt", "sub/b.txt", "sub/deep/c.jpg"), Sorted(frm, "fullname"));
             Assert.Equal(new[] { "a.txt", "b.txt", "c.jpg" }, Sorted(frm, "name"));
@@ -67,7 +67,7 @@ namespace Spirit.Tests
             string one = Ui.TempDir("a.txt", "sub/x.txt"), two = Ui.TempDir("b.jpg");
             var frm = Ui.Main();
             Ui.Answer(Ui.Dialog<FrmBatchFolders>(d => d.txtPaths.Text = one + "\r\n" + two));
-            Ui.Click(frm, "btnout_Click");
+            Ui.Click(frm, "BatchFolders_Click");
             var listed = Paths(one, "a.txt").Concat(Paths(two, "b.jpg")).OrderBy(n => n, StringComparer.Ordinal).ToArray();
             Assert.Equal(listed, Sorted(frm, "fullname"));
             Assert.Empty(Ui.Messages);
@@ -75,7 +75,7 @@ namespace Spirit.Tests
             string missing = Path.Combine(two, "nope");
             Ui.Answer(Ui.Dialog<FrmBatchFolders>(d => d.txtPaths.Text = one + "\r\n" + missing),
                       Ui.Dialog<FrmBatchFolders>(d => { }, "btnNO"));
-            Ui.Click(frm, "btnout_Click");
+            Ui.Click(frm, "BatchFolders_Click");
             Assert.Equal(new[] { $"第 2 行“{missing}”不是已有的文件夹" }, Ui.Messages);
             Assert.Equal(listed, Sorted(frm, "fullname"));
             frm.Dispose();
@@ -87,7 +87,7 @@ namespace Spirit.Tests
             string one = Ui.TempDir("a.txt", "skip.txt"), two = Ui.TempDir("b.jpg");
             var frm = Ui.Main();
             Ui.Answer(Ui.Dialog<FrmBatchFiles>(d => d.txtPaths.Text = Path.Combine(one, "a.txt") + "\r\n" + Path.Combine(two, "b.jpg")));
-            Ui.Click(frm, "bbatchfile_Click");
+            Ui.Click(frm, "BatchFiles_Click");
 
             Assert.Equal(Paths(one, "a.txt").Concat(Paths(two, "b.jpg")).OrderBy(n => n, StringComparer.Ordinal), Sorted(frm, "fullname"));
             Assert.Equal(new[] { "a.txt", "b.jpg" }, Sorted(frm, "filename"));
@@ -132,7 +132,7 @@ namespace Spirit.Tests
             string file = Path.Combine(dir, "a.txt");
             var frm = Ui.Main(file);
             var list = Ui.Get<ListView>(frm, "lvFile");
-            var item = Ui.Get<ToolStripMenuItem>(frm, "reName");
+            var item = Ui.Get<ToolStripMenuItem>(frm, "OpenFileLocation");
             Ui.Call(frm, "ContextMenu_Opening", null, new CancelEventArgs());
             Assert.False(item.Enabled);
 

@@ -81,7 +81,7 @@ namespace Spirit.Tests
             var frm = Open(out string dir, files);
             SetNew(frm, files.Select(f => "new-" + f).ToArray());
             Ui.Answer();
-            Ui.Click(frm, "SortByColA");
+            Ui.Click(frm, "RandomOrder_Click");
 
             var names = Ui.Column(frm, "name");
             Assert.NotEqual(files, names);
@@ -118,13 +118,13 @@ namespace Spirit.Tests
             var frm = Open(out _, "a.txt", "b.txt", "c.txt");
             SetNew(frm, "a.txt", "Same.txt", "same.TXT");   // the check ignores case
             Ui.Answer();
-            Ui.Click(frm, "BtnRestore_Click");
+            Ui.Click(frm, "CheckDuplicates_Click");
             Assert.Equal(new[] { "", "重名", "重名" }, Ui.Column(frm, "status"));
             Assert.Equal(new[] { "有2个文件重名。" }, Ui.Messages);
 
             SetNew(frm, "a.txt", "b2.txt", "same.TXT");
             Ui.Answer();
-            Ui.Click(frm, "BtnRestore_Click");
+            Ui.Click(frm, "CheckDuplicates_Click");
             Assert.Equal(new[] { "", "", "" }, Ui.Column(frm, "status"));
             Assert.Equal(new[] { "没有重名的文件。" }, Ui.Messages);
             frm.Dispose();
@@ -137,7 +137,7 @@ namespace Spirit.Tests
             File.WriteAllText(Path.Combine(dir, "taken.txt"), "taken.txt");
             SetNew(frm, "新a.txt", "b.txt", "taken.txt");
             Ui.Answer();
-            Ui.Click(frm, "MoveBatch_Click");
+            Ui.Click(frm, "StartRename_Click");
 
             var names = new[] { "新a.txt", "b.txt", "c.txt" };
             Assert.Equal(names, Ui.Column(frm, "name"));

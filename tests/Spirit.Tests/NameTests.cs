@@ -263,13 +263,13 @@ namespace Spirit.Tests
         {
             var frm = Open("x(ab)y(cd).txt", "(q).jpg");
             Ui.Answer(Ui.Dialog<PriroTor.Forms.FrmExchange>(d => Ui.Get<TextBox>(d, "textBoxInput").Text = "&zm2-&zm1", "buttonOK"));
-            Ui.Click(frm, "btnreplacein_Click");
+            Ui.Click(frm, "PatternReplace_Click");
             Assert.Empty(Ui.Messages);
             Assert.Equal(new[] { "(cd)-(ab)", "-(q)" }, Ui.Column(frm, "filename"));
 
             // part 0 does not exist either
             Ui.Answer(Ui.Dialog<PriroTor.Forms.FrmExchange>(d => Ui.Get<TextBox>(d, "textBoxInput").Text = "n&zm0", "buttonOK"));
-            Ui.Click(frm, "btnreplacein_Click");
+            Ui.Click(frm, "PatternReplace_Click");
             Assert.Empty(Ui.Messages);
             Assert.Equal(new[] { "n", "n" }, Ui.Column(frm, "filename"));
             frm.Dispose();

@@ -13,7 +13,7 @@ namespace Spirit.Tests
             string dir = Ui.TempDir("a.txt", "b.jpg", "c", "d", "sub/c.txt");
             var frm = Ui.Main();
             Ui.Answer(Ui.Choose(dir));
-            Ui.Click(frm, "hFolder_Click");
+            Ui.Click(frm, "AddFolder_Click");
 
             Assert.Equal(new[] { "a.txt", "b.jpg", "c", "d" }, Ui.Column(frm, "name").OrderBy(n => n));
             Assert.Equal(Ui.Column(frm, "name"), Ui.Column(frm, "filename"));

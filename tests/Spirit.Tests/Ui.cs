@@ -24,7 +24,7 @@ namespace Spirit.Tests
             frm.Show();
             Application.DoEvents();
             if (files.Length > 0)
-                Call(frm, "GetData", (object)files);
+                Call(frm, "AddFiles", (object)files);
             return frm;
         }
 
