@@ -21,7 +21,7 @@ namespace Spirit.Forms
 
         private void FrmCase_Load(object sender, EventArgs e)
         {
-            FileNameCaseInfo configInfo = (FileNameCaseInfo)ConfigLord.GetFileNameCaseInfo();
+            FileNameCaseInfo configInfo = ConfigLord.GetFileNameCaseInfo();
             this.rbtnFUppercase.Checked = configInfo.NameCase == FileNameCaseStyle.Uppercase;
             this.rbtnFLowercase.Checked = configInfo.NameCase == FileNameCaseStyle.Lowercase;
             this.rbtnFTitleCase.Checked = configInfo.NameCase == FileNameCaseStyle.TitleCase;

@@ -23,14 +23,14 @@ namespace Spirit.Forms
         }
         private void LoadExtentionInfo()
         {
-            PriroTor.Setting.ExtentionInfo extentionInfo2 = (PriroTor.Setting.ExtentionInfo)ConfigLord.GetExtentionInfo();
+            PriroTor.Setting.ExtentionInfo extentionInfo = ConfigLord.GetExtentionInfo();
             this.rbtnAll.Checked = false;
             this.rbtnOne.Checked = false;
-            this.rbtnAll.Checked = extentionInfo2.IsAll;
-            this.rbtnOne.Checked = !extentionInfo2.IsAll;
-            this.txtNewAllExt.Text = extentionInfo2.AllNewExt;
-            this.txtOldExt.Text = extentionInfo2.OldExt;
-            this.txtNewExt.Text = extentionInfo2.NewExt;
+            this.rbtnAll.Checked = extentionInfo.IsAll;
+            this.rbtnOne.Checked = !extentionInfo.IsAll;
+            this.txtNewAllExt.Text = extentionInfo.AllNewExt;
+            this.txtOldExt.Text = extentionInfo.OldExt;
+            this.txtNewExt.Text = extentionInfo.NewExt;
         }
         private PriroTor.Setting.ExtentionInfo GetExtentionInfoFromControls()
         {
@@ -90,13 +90,9 @@ namespace Spirit.Forms
         }
         protected override void Dispose(bool disposing)
         {
-            if (disposing)
+            if (disposing && this.components != null)
             {
-                bool flag = this.components != null;
-                if (flag)
-                {
-                    this.components.Dispose();
-                }
+                this.components.Dispose();
             }
             base.Dispose(disposing);
         }

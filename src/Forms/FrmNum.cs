@@ -35,7 +35,7 @@ namespace Spirit.Forms
 
         public void setControlsValue()
         {
-            NumInfo numInfo = (NumInfo)ConfigLord.GetNumInfo();
+            NumInfo numInfo = ConfigLord.GetNumInfo();
             this.txtStart.Text = numInfo.Start.ToString();
             this.txtNumAndNewName.Text = numInfo.NumAndNewName;
             this.txtCustom.Text = numInfo.Custom;

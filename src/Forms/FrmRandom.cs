@@ -120,8 +120,7 @@ namespace Spirit.Forms
                 Defined = customRuleBox.Text.Trim()
             };
 
-            var customCheck = info.Custom;
-            if (customCheck)
+            if (info.Custom)
             {
                 if (info.Defined == "")
                 {
@@ -140,7 +139,7 @@ namespace Spirit.Forms
                 && !info.LowerCase
                 && !info.Chinese
                 && !info.Number
-                && !customCheck)
+                && !info.Custom)
             {
                 MessageBox.Show("至少选择一项", "提示", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 return;

@@ -17,15 +17,15 @@ namespace PriroTor.Utils
         /// 获取当前网页的源代码
         /// </summary>
         /// <param name="url">URL地址</param>
-        private static string GetPageContent(object url)
+        private static string GetPageContent(string url)
         {
             string html = "";
             try
             {
                 HttpWebRequest request = null;//http请求服务器
                 HttpWebResponse response = null;//http服务器（连接）响应
-                if (!Regex.IsMatch((string)url, "^https?://", RegexOptions.IgnoreCase)) url = "http://" + url;
-                request = HttpWebRequest.Create((string)url) as HttpWebRequest;
+                if (!Regex.IsMatch(url, "^https?://", RegexOptions.IgnoreCase)) url = "http://" + url;
+                request = HttpWebRequest.Create(url) as HttpWebRequest;
                 request.Timeout = 5000;
                 request.ReadWriteTimeout = 60000;
                 request.AllowAutoRedirect = true;
@@ -87,13 +87,12 @@ namespace PriroTor.Utils
                 bool result = false;
            
                     var arr = verinfo.Split(new[] { "\\" }, StringSplitOptions.RemoveEmptyEntries);
-                    bool istrue = (arr.Length == 3);
-                    if (istrue)
+                    if (arr.Length == 3)
                     {
-                        double region = double.Parse(arr[0].Trim(), System.Globalization.CultureInfo.InvariantCulture);
+                        double version = double.Parse(arr[0].Trim(), System.Globalization.CultureInfo.InvariantCulture);
                         upgradeUrl = arr[1].Trim();
                         message = arr[2].Trim();
-                        result = (curVersion < region);
+                        result = (curVersion < version);
                     }
                 return result;
             }
