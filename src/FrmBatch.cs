@@ -26,14 +26,14 @@ public class FrmBatch : Form
 		Control.CheckForIllegalCrossThreadCalls = false;
 	}
 
-	private void FrmRenameView_Load(object sender, EventArgs e)
+	private void FrmBatch_Load(object sender, EventArgs e)
 	{
-		FormClosing += FrmRenameView_FormClosing;
+		FormClosing += FrmBatch_FormClosing;
 		FileHandleThread = new Thread(ExecHandle);
 		FileHandleThread.Start();
 	}
 
-	private void FrmRenameView_FormClosing(object sender, FormClosingEventArgs e)
+	private void FrmBatch_FormClosing(object sender, FormClosingEventArgs e)
 	{
 		if (FileHandleThread != null && FileHandleThread.IsAlive)
 		{
@@ -55,9 +55,9 @@ public class FrmBatch : Form
 			{
 				num++;
 				string oldPath = (string)row["fullname"];
-				string text = (string)row["name"];
+				string oldName = (string)row["name"];
 				string newName = (string)row["filename"];
-				if (text == newName)
+				if (oldName == newName)
 				{
 					row["status"] = "未更改";
 				}
@@ -107,9 +107,9 @@ public class FrmBatch : Form
 			ControlBox = false;
 			Controls.Add(ProgressBar);
 			FormBorderStyle = FormBorderStyle.FixedSingle;
-			Name = "FrmRenameView";
+			Name = "FrmBatch";
 			StartPosition = FormStartPosition.CenterParent;
-			Load += FrmRenameView_Load;
+			Load += FrmBatch_Load;
 			ResumeLayout(false);
 		}
 	}

@@ -30,27 +30,27 @@ namespace Spirit
                     string 文件路径 = ((string)行["fullname"]);
                     存在文件.Add(文件路径.Trim().ToLower());
                 }
-                RandomInfo 随机设置 = (RandomInfo)随机窗体.RandomInfo;
-                int 数值1 = 随机设置.Minimun;
-                int 数值2 = 随机设置.Maximum;
-                bool 选项1 = 随机设置.LowerCase;
-                bool 选项2 = 随机设置.UpperCase;
-                bool 保留现有名称 = 随机设置.Chinese;
-                bool 选项3 = 随机设置.Number;
-                bool 重命名为时间 = 随机设置.Custom;
-                string 统一单词 = 随机设置.Defined;
+                RandomInfo 随机设置 = 随机窗体.RandomInfo;
+                int 最小长度 = 随机设置.Minimun;
+                int 最大长度 = 随机设置.Maximum;
+                bool 小写字母 = 随机设置.LowerCase;
+                bool 大写字母 = 随机设置.UpperCase;
+                bool 中文 = 随机设置.Chinese;
+                bool 数字 = 随机设置.Number;
+                bool 自定义 = 随机设置.Custom;
+                string 自定义字符 = 随机设置.Defined;
                 int 更名数量 = 0;
                 foreach (DataRow 行 in dtContext.Rows)
                 {
                     string 原路径 = ((string)行["fullname"]);
                     string 文件扩展名 = Path.GetExtension(原路径);
-                    string 文件名 = (string)RandomFileName.Random(数值1, 数值2, 选项1, 选项2, 选项3, 保留现有名称, 重命名为时间, 统一单词);
+                    string 文件名 = RandomFileName.Random(最小长度, 最大长度, 小写字母, 大写字母, 数字, 中文, 自定义, 自定义字符);
                     string 新文件名 = 文件名 + 文件扩展名;
                     string 新路径 = Path.Combine(Path.GetDirectoryName(原路径), 新文件名).ToLower();
                     int 尝试次数 = 0;
                     while (存在文件.Contains(新路径))
                     {
-                        文件名 = (string)RandomFileName.Random(数值1, 数值2, 选项1, 选项2, 选项3, 保留现有名称, 重命名为时间, 统一单词);
+                        文件名 = RandomFileName.Random(最小长度, 最大长度, 小写字母, 大写字母, 数字, 中文, 自定义, 自定义字符);
                         新文件名 = 文件名 + 文件扩展名;
                         新路径 = Path.Combine(Path.GetDirectoryName(原路径), 新文件名).ToLower();
                         尝试次数++;
@@ -70,7 +70,7 @@ namespace Spirit
                     行["status"] = "";
                 }
                 lvFile.Refresh();
-                if (!(更名数量 == lvFile.Items.Count))
+                if (更名数量 != lvFile.Items.Count)
                 {
                     MessageBox.Show("部分文件没有得到不重复的随机名称。", "提示", 
                         MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
@@ -107,7 +107,7 @@ namespace Spirit
             ExportNames(FileNameStyle.PathAndNameWithoutExtension);
         }
 
-        private void ExportNames(FileNameStyle o)
+        private void ExportNames(FileNameStyle style)
         {
             if (IsFileListEmpty())
                 return;
@@ -117,15 +117,14 @@ namespace Spirit
                 return;
             try
             {
-                StringBuilder 导出内容;
-                导出内容 = new StringBuilder();
+                StringBuilder 导出内容 = new StringBuilder();
                 foreach (DataRow 行 in dtContext.Rows)
                 {
                     string 文件路径 = ((string)行["fullname"]);
                     string 文件名 = ((string)行["filename"]);
                     string 无扩展名 = Path.GetFileNameWithoutExtension(文件名);
                     string 导出名称 = "";
-                    switch (o)
+                    switch (style)
                     {
                         case FileNameStyle.NameWithoutExtension:
                             导出名称 = 无扩展名;
@@ -162,9 +161,8 @@ namespace Spirit
             using FrmImport 导入窗体 = new FrmImport(lvFile.Items.Count);
             if (导入窗体.ShowDialog() != DialogResult.OK)
                 return;
-            string[] 导入文件;
-            导入文件 = (string[])导入窗体.FileNames;
-            for (int i = 0; i < dtContext.Rows.Count; i = i + 1)
+            string[] 导入文件 = 导入窗体.FileNames;
+            for (int i = 0; i < dtContext.Rows.Count; i++)
             {
                 dtContext.Rows[i]["filename"] = 导入文件[i];
             }
@@ -221,14 +219,14 @@ namespace Spirit
                 ((string)行["fullname"]));
         }
 
-        private void DeleteCharacters(DeleteType o)
+        private void DeleteCharacters(DeleteType type)
         {//按类型删除字符
             try
             {
                 if (IsFileListEmpty())
                     return;
                 Cursor = Cursors.WaitCursor;
-                DeleteCharacter.Delete(dtContext, o);
+                DeleteCharacter.Delete(dtContext, type);
                 lvFile.Refresh();
             }
             catch (Exception 异常)

@@ -13,10 +13,10 @@ namespace Spirit
         {
             if (IsFileListEmpty())
                 return;
-            FrmInsert FrmInsert = new FrmInsert();
-            if (FrmInsert.ShowDialog() != DialogResult.OK)
+            FrmInsert frmInsert = new FrmInsert();
+            if (frmInsert.ShowDialog() != DialogResult.OK)
                 return;
-            InsertInfo InsertInfo = FrmInsert.InsertInfo;
+            InsertInfo insertInfo = frmInsert.InsertInfo;
             try
             {
                 this.Cursor = Cursors.WaitCursor;
@@ -27,15 +27,15 @@ namespace Spirit
                     string extension = Path.GetExtension(fileName);
                     int startIndex = 0;
                     string content = "";
-                    if (InsertInfo.InsertFromFront)
+                    if (insertInfo.InsertFromFront)
                     {
-                        startIndex = InsertInfo.IndexFront.Value;
-                        content = InsertInfo.ContentFront;
+                        startIndex = insertInfo.IndexFront.Value;
+                        content = insertInfo.ContentFront;
                     }
                     else
                     {
-                        startIndex = mainName.Length - InsertInfo.IndexBack.Value;
-                        content = InsertInfo.ContentBack;
+                        startIndex = mainName.Length - insertInfo.IndexBack.Value;
+                        content = insertInfo.ContentBack;
                     }
                     if (startIndex >= 0 && startIndex <= mainName.Length)
                     {
@@ -66,28 +66,28 @@ namespace Spirit
                     string fileName = (string)dataRow["filename"];
                     string mainName = Path.GetFileNameWithoutExtension(fileName);
                     string extension = Path.GetExtension(fileName);
-                    int startIndex2 = 0;
+                    int startIndex = 0;
                     int count = 0;
                     if (deleteInfo.IsFront)
                     {
-                        startIndex2 = deleteInfo.IndexFront.Value;
+                        startIndex = deleteInfo.IndexFront.Value;
                         count = deleteInfo.CountFront.Value;
                     }
                     else
                     {
                         mainName = Microsoft.VisualBasic.Strings.StrReverse(mainName);
-                        startIndex2 = deleteInfo.IndexBack.Value;
+                        startIndex = deleteInfo.IndexBack.Value;
                         count = deleteInfo.CountBack.Value;
                     }
-                    if (startIndex2 < mainName.Length)
+                    if (startIndex < mainName.Length)
                     {
-                        if (startIndex2 + count > mainName.Length)
+                        if (startIndex + count > mainName.Length)
                         {
-                            mainName = mainName.Remove(startIndex2);
+                            mainName = mainName.Remove(startIndex);
                         }
                         else
                         {
-                            mainName = mainName.Remove(startIndex2, count);
+                            mainName = mainName.Remove(startIndex, count);
                         }
                     }
                     dataRow["filename"] = (deleteInfo.IsFront ? mainName : Microsoft.VisualBasic.Strings.StrReverse(mainName)) + extension;

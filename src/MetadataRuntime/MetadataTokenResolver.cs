@@ -8,15 +8,15 @@ namespace MetadataRuntime
     internal partial class MetadataTokenResolver
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static RuntimeTypeHandle ResolveTypeHandle(int A_0)
+        internal static RuntimeTypeHandle ResolveTypeHandle(int token)
         {
-            return moduleHandle.GetRuntimeTypeHandleFromMetadataToken(A_0);
+            return moduleHandle.GetRuntimeTypeHandleFromMetadataToken(token);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static RuntimeFieldHandle ResolveFieldHandle(int A_0)
+        internal static RuntimeFieldHandle ResolveFieldHandle(int token)
         {
-            return moduleHandle.GetRuntimeFieldHandleFromMetadataToken(A_0);
+            return moduleHandle.GetRuntimeFieldHandleFromMetadataToken(token);
         }
 
         internal static ModuleHandle moduleHandle;
@@ -51,20 +51,20 @@ namespace MetadataRuntime
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static Type TypeOf(RuntimeTypeHandle A_0){
-            return Type.GetTypeFromHandle(A_0);
+        internal static Type TypeOf(RuntimeTypeHandle handle){
+            return Type.GetTypeFromHandle(handle);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static Object GetModules(Object A_0)
+        internal static Object GetModules(Object assembly)
         {
-            return ((Assembly)A_0).GetModules();
+            return ((Assembly)assembly).GetModules();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static ModuleHandle GetModuleHandle(Object A_0)
+        internal static ModuleHandle GetModuleHandle(Object module)
         {
-            return ((Module)A_0).ModuleHandle;
+            return ((Module)module).ModuleHandle;
         }
 
 

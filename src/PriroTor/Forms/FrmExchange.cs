@@ -98,11 +98,11 @@ namespace PriroTor.Forms
                 Regex regex = new Regex(PATTERN);
                 MatchCollection matchesAll = regex.Matches(textBoxInput.Text);
 
-                List<ExchangeInfo> exchadngeInfos = new List<ExchangeInfo>();
+                List<ExchangeInfo> exchangeInfos = new List<ExchangeInfo>();
                 
                 foreach (Match match in matchesAll)
                 {
-                    exchadngeInfos.Add(new ExchangeInfo()
+                    exchangeInfos.Add(new ExchangeInfo()
                     {
                         Pattern = match.Value,
                         NewValue = ""
@@ -114,14 +114,14 @@ namespace PriroTor.Forms
 
                     string zm = (string)item["filename"];
 
-                    foreach (ExchangeInfo info in exchadngeInfos)
+                    foreach (ExchangeInfo info in exchangeInfos)
                     {
                         info.NewValue = GetValue(info.Pattern, zm);
                     }
 
                     string newZm = textBoxInput.Text;
 
-                    foreach (ExchangeInfo info in exchadngeInfos)
+                    foreach (ExchangeInfo info in exchangeInfos)
                     {
                         
                         newZm = newZm.Replace(info.Pattern, info.NewValue);
@@ -158,15 +158,14 @@ namespace PriroTor.Forms
             Regex regex = new Regex(@"&zm(?<type>[^\d\(]*)\(?(?<other>\d*)\)?");
             Match groups = regex.Match(exchange);
             string capture = groups.Groups["other"].Value;
-            string capture2 = groups.Groups["type"].Value;
+            string type = groups.Groups["type"].Value;
             if (capture == "")
             {
                 capture = "1";
             }
             string result = "";
             fileName = Path.GetFileNameWithoutExtension(fileName);
-            string capture3 = capture2;
-            switch (capture3)
+            switch (type)
             {
                 case "":
                     {

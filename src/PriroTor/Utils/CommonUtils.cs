@@ -26,8 +26,8 @@ namespace PriroTor.Utils
         public static bool IsDirectory(string filepath)
         {
             FileInfo fi = new FileInfo(filepath);
-            bool isFile = ((int)fi.Attributes != -1 && (fi.Attributes & FileAttributes.Directory) != 0);
-            if (isFile)
+            bool isDirectory = ((int)fi.Attributes != -1 && (fi.Attributes & FileAttributes.Directory) != 0);
+            if (isDirectory)
                 return true;
             else
                 return false;

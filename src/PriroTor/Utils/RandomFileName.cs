@@ -14,10 +14,10 @@ namespace PriroTor.Utils
     {
         #region 变量
         private static Random rand;
-        private static string verbs;
-        private static string nouns;
+        private static string lowerLetters;
+        private static string upperLetters;
         private static string digits;
-        private static string zimu;
+        private static string chineseChars;
         #endregion
 
         /// <summary>  
@@ -30,11 +30,11 @@ namespace PriroTor.Utils
             //初始化所有数字
             digits = "0123456789";
             //初始化所有字母
-            verbs = "abcdefghijklmnopqrstuvwxyz";
+            lowerLetters = "abcdefghijklmnopqrstuvwxyz";
             //大写字母
-            nouns = "ABCDEFGHIJKLMNOPQRSTUVWXYZ";
+            upperLetters = "ABCDEFGHIJKLMNOPQRSTUVWXYZ";
             //常用汉字
-            zimu = "我的中国对不起谢谢你好米饭";
+            chineseChars = "我的中国对不起谢谢你好米饭";
         }
 
         private RandomFileName()
@@ -45,23 +45,23 @@ namespace PriroTor.Utils
         /// 随机小写字母
         /// </summary>  
         /// <returns></returns>  
-        static char Letter()
+        static char LowerLetter()
         {
-            return verbs[rand.Next(0, 26)];
+            return lowerLetters[rand.Next(0, 26)];
         }
-        static char Letter2()
+        static char UpperLetter()
         {
-            return nouns[rand.Next(0, 26)];
+            return upperLetters[rand.Next(0, 26)];
         }
         static char Number()
         {
             return digits[rand.Next(0, 10)];
         }
-        static char Ziku()
+        static char ChineseChar()
         {
-            return zimu[rand.Next(0, zimu.Length)];
+            return chineseChars[rand.Next(0, chineseChars.Length)];
         }
-        static char Zimu(string defined)
+        static char DefinedChar(string defined)
         {
             return defined[rand.Next(0, defined.Length)];
         }
@@ -94,11 +94,11 @@ namespace PriroTor.Utils
             //初始化一个空字符串，用于装载要输出的字符串
             string filename = "";
             //首先需要截取设置的最大值和最小值间的随机数
-            int rnd_num = RandomLength(minimum, maximum);
+            int length = RandomLength(minimum, maximum);
             //初始化轮次，用于判断要截取的字符串的个数
-            for (int i = 0; i < rnd_num; i++)
+            for (int i = 0; i < length; i++)
             {
-                filename += KssBetweenRandom(lowerCase, upperCase, number, chinese, custom, defined);
+                filename += RandomChar(lowerCase, upperCase, number, chinese, custom, defined);
             }
             return filename;
         }
@@ -112,37 +112,35 @@ namespace PriroTor.Utils
         /// <param name="custom">自定义选中</param>
         /// <param name="defined">自定义文本框</param>
         /// <returns></returns>
-        private static string KssBetweenRandom(bool lowerCase, bool upperCase, bool number, bool chinese, bool custom, string defined)
+        private static string RandomChar(bool lowerCase, bool upperCase, bool number, bool chinese, bool custom, string defined)
         {
 
-            List<string> sL = new List<string>();
-            string st;
+            List<string> chars = new List<string>();
             if (lowerCase)//先判断之前设置的随机项
             {
                 //如果是小写
                 //就添加一个小写字符到集合中
-                sL.Add(Letter().ToString());
+                chars.Add(LowerLetter().ToString());
             }
             if (upperCase)
             {
-                //如果是大写，就添加一个大写字符到sL集合中
-                sL.Add(Letter2().ToString());
+                //如果是大写，就添加一个大写字符到chars集合中
+                chars.Add(UpperLetter().ToString());
             }
             if (number)
             {
-                sL.Add(Number().ToString());
+                chars.Add(Number().ToString());
             }
             if (chinese)
             {
-                sL.Add(Ziku().ToString());
+                chars.Add(ChineseChar().ToString());
             }
             if (custom)
             {
-                sL.Add(Zimu(defined).ToString());
+                chars.Add(DefinedChar(defined).ToString());
             }
             //随机从sL这个集合中取出其中的一个随机值
-            st = sL[rand.Next(0, sL.Count)];
-            return st;
+            return chars[rand.Next(0, chars.Count)];
         }
     }
 }
