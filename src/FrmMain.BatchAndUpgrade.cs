@@ -14,7 +14,6 @@ namespace Spirit
     public partial class FrmMain : Form
     {
         //批量选择文件夹
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void BatchFolders_Click(object sender, EventArgs e)
         {
             using FrmBatchFolders frm = new FrmBatchFolders();
@@ -22,7 +21,6 @@ namespace Spirit
         }
 
         //批量选择文件
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void BatchFiles_Click(object sender, EventArgs e)
         {
             using FrmBatchFiles frm = new FrmBatchFiles();
@@ -30,7 +28,6 @@ namespace Spirit
         }
 
         //批量替换
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void PatternReplace_Click(object sender, EventArgs e)
         {
             using FrmExchange frm = new FrmExchange(dtContext);
@@ -43,7 +40,6 @@ namespace Spirit
         /// <summary>
         /// 计时结束或已得到新版本时停止计时，并询问是否打开更新页面
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void UpgradeTimer_Tick(object sender, EventArgs e)
         {
             UpgradeTicks++;
@@ -80,7 +76,6 @@ namespace Spirit
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         protected override void Dispose(bool disposing)
         {
             if (disposing && (components != null))

@@ -7,7 +7,6 @@ namespace Spirit
 {
     public partial class FrmMain : Form
     {
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		private void InitializeComponent()
 		{
 			this.components = new System.ComponentModel.Container();

@@ -5,7 +5,6 @@ using System;
 using System.Data;
 using System.Drawing;
 using System.IO;
-using System.Runtime.CompilerServices;
 using System.Threading;
 using System.Windows.Forms;
 
@@ -13,7 +12,6 @@ namespace Spirit
 {
 	public partial class FrmMain : Form
 	{
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void ListViewFiles_MouseDoubleClick(object sender, MouseEventArgs e)
 		{
 			ListViewItem item = lvFile.GetItemAt(e.X, e.Y);
@@ -21,15 +19,14 @@ namespace Spirit
 				return;
 
 			DataRow row = item.Tag as DataRow;
-			FrmEdit frmEdit = new FrmEdit((string)row[0], (string)row[1], (string)row[2], (string)row[3]);
+			FrmEdit frmEdit = new FrmEdit((string)row["fullname"], (string)row["name"], (string)row["filename"], (string)row["status"]);
 			if (frmEdit.ShowDialog() != DialogResult.OK)
 				return;
 
-			row[2] = frmEdit.NewFileName;
+			row["filename"] = frmEdit.NewFileName;
 			lvFile.Refresh();
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void ListViewFiles_RetrieveVirtualItem(object sender, RetrieveVirtualItemEventArgs e)
 		{
 			if (dtContext == null)
@@ -38,7 +35,6 @@ namespace Spirit
 			e.Item = CreateListViewItem(dtContext.Rows[e.ItemIndex]);
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void ListViewFiles_ColumnClick(object sender, ColumnClickEventArgs e)
 		{
 			if (lvFile.Items.Count == 0)
@@ -67,21 +63,19 @@ namespace Spirit
 			lvFile.Refresh();
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private ListViewItem CreateListViewItem(DataRow row)
 		{
-			ListViewItem item = new ListViewItem((string)row[1]);
+			ListViewItem item = new ListViewItem((string)row["name"]);
 			item.UseItemStyleForSubItems = false;
-			item.ImageIndex = iconImageProvider.GetImageIndex((string)row[0]);
-			item.SubItems.Add((string)row[2]);
-			string status = (string)row[3];
+			item.ImageIndex = iconImageProvider.GetImageIndex((string)row["fullname"]);
+			item.SubItems.Add((string)row["filename"]);
+			string status = (string)row["status"];
 			item.SubItems.Add(status);
 			item.Tag = row;
 			item.SubItems[2].ForeColor = string.Equals(status, "重名") ? Color.Red : Color.Black;
 			return item;
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void ChangeCase_Click(object sender, EventArgs e)
 		{
 			if (IsFileListEmpty())
@@ -98,7 +92,7 @@ namespace Spirit
 				ExtensionCaseStyle extensionCaseStyle = caseInfo.ExtensionCase;
 				foreach (DataRow row in dtContext.Rows)
 				{
-					string fileName = (string)row[2];
+					string fileName = (string)row["filename"];
 					string name = Path.GetFileNameWithoutExtension(fileName);
 					switch (fileNameCaseStyle)
 					{
@@ -127,7 +121,7 @@ namespace Spirit
 							break;
 					}
 
-					row[2] = name + extension;
+					row["filename"] = name + extension;
 				}
 			} finally {
 				Cursor = Cursors.Default;
@@ -135,7 +129,6 @@ namespace Spirit
 			}
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private bool IsFileListEmpty()
 		{
 			if (lvFile.Items.Count != 0)
@@ -145,7 +138,6 @@ namespace Spirit
 			return true;
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void ChangeExtension_Click(object sender, EventArgs e)
 		{
 			if (IsFileListEmpty())
@@ -161,23 +153,23 @@ namespace Spirit
 				{
 					foreach (DataRow row in dtContext.Rows)
 					{
-						string fileName = (string)row[2];
+						string fileName = (string)row["filename"];
 						string name = Path.GetFileNameWithoutExtension(fileName);
 						string newExtension = PriroTor.Utils.CommonUtils.GetExtension(frmExtension.txtNewAllExt.Text);
-						row[2] = name + newExtension;
+						row["filename"] = name + newExtension;
 					}
 				}
 				else
 				{
 					foreach (DataRow row in dtContext.Rows)
 					{
-						string fileName = (string)row[2];
+						string fileName = (string)row["filename"];
 						string name = Path.GetFileNameWithoutExtension(fileName);
 						string extension = Path.GetExtension(fileName);
 						string oldExtension = PriroTor.Utils.CommonUtils.GetExtension(frmExtension.txtOldExt.Text);
 						string newExtension = PriroTor.Utils.CommonUtils.GetExtension(frmExtension.txtNewExt.Text);
 						if (extension.ToLower() == oldExtension.ToLower())
-							row[2] = name + newExtension;
+							row["filename"] = name + newExtension;
 					}
 				}
 			} finally {
